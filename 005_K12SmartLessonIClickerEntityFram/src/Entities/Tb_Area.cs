@@ -1,4 +1,5 @@
 using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
 using K12SmartLessonIClicker.EntityFramework.Common;
 
 namespace K12SmartLessonIClicker.EntityFramework.Entities
@@ -6,6 +7,7 @@ namespace K12SmartLessonIClicker.EntityFramework.Entities
     /// <summary>
     /// 学校区域表
     /// </summary>
+    [Table("Tb_Area")]
     public class Tb_Area : Entity
     {
         [MaxLength(32)]
