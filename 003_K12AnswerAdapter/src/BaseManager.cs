@@ -197,9 +197,8 @@ namespace K12AnswerAdapter
                 return;
             }
 
-            // The frame is dropped only when both header bytes differ from 0xA0 and 0xE0. A frame
-            // with just one of them matching passes on to the length and CRC checks.
-            if (data[0] != 0xA0 && data[1] != 0xE0)
+            // The frame is dropped when either header byte differs from 0xA0 0xE0.
+            if (data[0] != 0xA0 || data[1] != 0xE0)
             {
                 if (_receiveDataHandler != null)
                 {
