@@ -38,7 +38,7 @@ namespace K12SmartLessonIClicker.AppService
         {
             try
             {
-                var url = "https://approute.example/route.json";
+                var url = CloudApiAddress.RegionUrl;
                 // Blocks on the async call; any network or read failure is caught below and turned
                 // into a null result.
                 var r = _httpPlatform.GetAsync(url).Result.Content.ReadAsStringAsync().Result;

@@ -21,6 +21,9 @@ namespace K12SmartLessonIClicker.AppService
             // for the app belong in this one block.
             Mapper.Initialize(cfg =>
             {
+                // Each map copies the members its two sides share; keys, times, foreign keys and
+                // flags are filled by the service that maps, so no side's member list is checked.
+                cfg.ForAllMaps((typeMap, map) => map.ValidateMemberList(MemberList.None));
                 #region 登录 
                 cfg.CreateMap<Tb_Area, AreaDetailDto>();
                 

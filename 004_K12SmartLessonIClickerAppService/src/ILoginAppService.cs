@@ -1,4 +1,3 @@
-using K12SmartLessonIClicker.AppService.LoginInfo.Dto;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

@@ -1,4 +1,3 @@
-using K12SmartLessonIClicker.AppService.ClassWork.Dto;
 using K12SmartLessonIClicker.AppService.LessonResources.Dto;
 using K12SmartLessonIClicker.AppService.QuestionWork.Dto;
 using K12SmartLessonIClicker.Web.CloudModels;

@@ -1,4 +1,3 @@
-using K12SmartLessonIClicker.AppService.SchoolInfo.Dto;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

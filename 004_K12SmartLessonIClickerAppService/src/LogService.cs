@@ -1,4 +1,3 @@
-using K12SmartLessonIClicker.AppService.Interface;
 using log4net;
 using System;
 

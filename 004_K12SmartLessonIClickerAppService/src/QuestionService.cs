@@ -16,7 +16,6 @@ using K12SmartLessonIClicker.Strings;
 using K12SmartLessonIClicker.Web;
 using K12SmartLessonIClicker.Web.CloudModels;
 using Newtonsoft.Json;
-using K12SmartLessonIClicker.AppService.UserManage;
 
 namespace K12SmartLessonIClicker.AppService
 {

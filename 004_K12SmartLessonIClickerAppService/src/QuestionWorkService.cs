@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using K12SmartLessonIClicker.AppService.ApiRequest.Dto;
 using K12SmartLessonIClicker.Data.Platform;
 using K12SmartLessonIClicker.EntityFramework.Entities;
 using K12SmartLessonIClicker.AppService.QuestionWork.Dto;
@@ -148,8 +147,17 @@ namespace K12SmartLessonIClicker.AppService
         public int CalculateScoreRate(QuestionView questionView, StudentView[] stuView)
         {
             var count = stuView.Where(o => o.IsCommit == 1).ToList().Count();
-
-            return 0;
+            if (count == 0)
+            {
+                return 0;
+            }
+            // Full marks for a right answer, the missing-choice score for a half-right one.
+            var score = stuView.Where(o => o.IsCommit == 1).Sum(o =>
+            {
+                var result = o.Results.FirstOrDefault(r => r.QuestionId == questionView.QuestionId);
+                return result == null ? 0 : result.IsCorrect == 1 ? questionView.Score : result.IsCorrect == 2 ? questionView.MissingScore : 0;
+            });
+            return Convert.ToInt32(Math.Round(score * 100 / (count * questionView.Score), 0));
         }
     }
 }
