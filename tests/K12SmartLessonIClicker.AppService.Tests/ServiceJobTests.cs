@@ -181,9 +181,9 @@ namespace K12SmartLessonIClicker.AppService.Tests
         public void UpdateIsOfferedOnlyForAnOlderVersion()
         {
             var updates = _cloud.Get<IUpdateService>();
-            Assert.True(updates.CheckUpdate("1.0.0.0"));
-            Assert.False(updates.CheckUpdate("9.9.0.0"));
-            Assert.Equal("9.9.0.0", updates.GetUpdateInfo().data.version);
+            Assert.True(updates.CheckUpdate("0.9.0.0"));
+            Assert.False(updates.CheckUpdate("1.0.0"));
+            Assert.Equal("1.0.0", updates.GetUpdateInfo().data.version);
         }
 
         [Fact]

@@ -1,22 +1,17 @@
 using Easy.MessageHub;
 using FluentMigrator;
 using FluentMigrator.Runner;
-using FluentMigrator.Runner.Announcers;
-using FluentMigrator.Runner.Initialization;
-using FluentMigrator.Runner.Processors;
-using FluentMigrator.Runner.Processors.SQLite;
 using K12AdapterLibrary.EventBus;
 using K12AdapterLibrary.Models.EventModel;
 using K12SmartLessonIClicker.AppService;
 using K12SmartLessonIClicker.AppService.LessonResources;
-using K12SmartLessonIClicker.AppService.Users;
-using K12SmartLessonIClicker.AppService.Users.Dto;
 using K12SmartLessonIClicker.Data.Platform;
 using K12SmartLessonIClicker.EntityFramework;
 using K12SmartLessonIClicker.Forms.FrmPages;
 using K12SmartLessonIClicker.Forms.Manager;
 using K12SmartLessonIClicker.Forms.Manager.EventDatas;
 using K12SmartLessonIClicker.Web;
+using Microsoft.Extensions.DependencyInjection;
 using SimpleInjector;
 using SimpleInjector.Lifestyles;
 using System;
@@ -153,21 +148,19 @@ namespace K12SmartLessonIClicker.Forms
             if (!dbdirectory.Exists)
                 dbdirectory.Create();
 
-            var migrationAnnouncer = new ConsoleAnnouncer { ShowSql = true };
-            var migrationFactory = new SQLiteProcessorFactory();
             // The "SmartLessionDbContext" entry must exist in the config file, or reading
             // ConnectionString throws.
             var con = ConfigurationManager.ConnectionStrings["SmartLessionDbContext"].ConnectionString;
-            var processorOptions = new ProcessorOptions();
-
-            var migrationProcessor = migrationFactory.Create(con,
-                migrationAnnouncer, processorOptions);
 
             // Migrations are collected from the assembly that holds _201812051518_Initialize.
             // MigrateUp applies only those not yet recorded in the database.
-            var runner = new MigrationRunner(
-                typeof(Migrations._201812051518_Initialize).Assembly
-                , new RunnerContext(migrationAnnouncer), migrationProcessor);
+            var runner = new ServiceCollection()
+                .AddFluentMigratorCore()
+                .ConfigureRunner(rb => rb.AddSQLite().WithGlobalConnectionString(con)
+                    .ScanIn(typeof(Migrations._201812051518_Initialize).Assembly).For.Migrations())
+                .AddLogging(lb => lb.AddFluentMigratorConsole())
+                .BuildServiceProvider(false)
+                .GetService(typeof(IMigrationRunner)) as IMigrationRunner;
 
             runner.MigrateUp();
         }

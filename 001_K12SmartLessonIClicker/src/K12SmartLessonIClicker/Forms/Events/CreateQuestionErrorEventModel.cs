@@ -1,4 +1,4 @@
-using K12SmartLessonIClicker.EventBus;
+using K12AdapterLibrary.EventBus;
 
 namespace K12SmartLessonIClicker.Forms.Events
 {

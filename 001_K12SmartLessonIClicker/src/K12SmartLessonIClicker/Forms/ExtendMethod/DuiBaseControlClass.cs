@@ -47,7 +47,7 @@ namespace K12SmartLessonIClicker.Forms.ExtendMethod
         /// <param name="size"></param>
         /// <param name="location"></param>
         /// <returns></returns>
-        public static DuiBaseControl AddDuiBaseControl(Bitmap bitmap, ImageLayout layout, Cursor cursor, Size size, Point location)
+        public static DuiBaseControl AddDuiBaseControl(this Bitmap bitmap, ImageLayout layout, Cursor cursor, Size size, Point location)
         {
             return new DuiBaseControl()
             {
@@ -100,13 +100,13 @@ namespace K12SmartLessonIClicker.Forms.ExtendMethod
     /// <summary>
     /// 流布局滚动条样式
     /// </summary>
-    public class FlowLayoutPanelHelper
+    public static class FlowLayoutPanelHelper
     {
         /// <summary>
         /// 答题窗体内容面板滚动条样式设置
         /// </summary>
         /// <param name="dskPanel"></param>
-        public static void SetPanelScrollBarStyle(DSkinFlowLayoutPanel dskPanel)
+        public static void SetPanelScrollBarStyle(this DSkinFlowLayoutPanel dskPanel)
         {
             #region 垂直滚动条样式
             dskPanel.VScrollBar.CanActive = true;                 //垂直滚动条启用

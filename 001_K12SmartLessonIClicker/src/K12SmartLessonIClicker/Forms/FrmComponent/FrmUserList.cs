@@ -156,7 +156,7 @@ namespace K12SmartLessonIClicker.Forms.FrmComponent
             {
                 Item_MouseClick(s, e, account);
             };
-            DuiBaseControl CloseContainerPanel = AddDuiBaseControl(K12SmartLessonIClicker.Forms.Properties.Resources.login_close_default, ImageLayout.Center, Cursors.Default,
+            DuiBaseControl CloseContainerPanel = DuiBaseControlClass.AddDuiBaseControl(K12SmartLessonIClicker.Forms.Properties.Resources.login_close_default, ImageLayout.Center, Cursors.Default,
                 new Size(25, 25), new Point(this.dsklbx_UserList.Width - 44, 4));
             CloseContainerPanel.Cursor = Cursors.Hand;
             CloseContainerPanel.MouseClick += (s, e) =>

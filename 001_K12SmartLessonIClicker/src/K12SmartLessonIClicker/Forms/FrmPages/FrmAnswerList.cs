@@ -14,7 +14,6 @@ using K12SmartLessonIClicker.Enums;
 using K12SmartLessonIClicker.Forms.ExtendMethod;
 using K12SmartLessonIClicker.Forms.Manager.EventDatas;
 using K12SmartLessonIClicker.Strings.Base.DataCloud;
-using K12SmartLessonIClicker.Strings.Enum;
 
 namespace K12SmartLessonIClicker.Forms.FrmPages
 {

@@ -1,11 +1,9 @@
 using DSkin.Forms;
 using K12SmartLessonIClicker.AppService;
 using K12SmartLessonIClicker.Enums;
-using K12SmartLessonIClicker.Forms.Common;
 using K12SmartLessonIClicker.Forms.Manager;
 using K12SmartLessonIClicker.Forms.Manager.EventDatas;
 using K12SmartLessonIClicker.Forms.Utility;
-using K12SmartLessonIClicker.Forms.Services;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

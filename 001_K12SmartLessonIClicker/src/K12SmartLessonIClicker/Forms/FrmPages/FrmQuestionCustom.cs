@@ -4,7 +4,7 @@ using Easy.MessageHub;
 using K12SmartLessonIClicker.AppService;
 using K12SmartLessonIClicker.Common;
 using K12SmartLessonIClicker.Common.Base;
-using K12SmartLessonIClicker.EventBus;
+using K12AdapterLibrary.EventBus;
 using K12SmartLessonIClicker.Forms.Events;
 using K12SmartLessonIClicker.Forms.ExtendMethod;
 using K12SmartLessonIClicker.Forms.Manager;

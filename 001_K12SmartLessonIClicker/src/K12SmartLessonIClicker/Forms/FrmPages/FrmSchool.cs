@@ -1,5 +1,6 @@
 using DSkin.Forms;
 using K12SmartLessonIClicker.AppService;
+using K12SmartLessonIClicker.Enums;
 using K12SmartLessonIClicker.Forms.Manager.EventDatas;
 using K12SmartLessonIClicker.Forms.Properties;
 using K12SmartLessonIClicker.Strings;

@@ -9,7 +9,6 @@ using K12SmartLessonIClicker.AppService.LessonResources.Dto;
 using K12SmartLessonIClicker.AppService.QuestionWork.Dto;
 using K12SmartLessonIClicker.Common.Base.Common;
 using K12SmartLessonIClicker.Enums;
-using K12SmartLessonIClicker.Forms.FrmBaseStyles;
 using K12SmartLessonIClicker.Forms.Manager;
 using K12SmartLessonIClicker.Forms.Manager.EventDatas;
 using K12SmartLessonIClicker.Forms.UserControls;

@@ -1,11 +1,7 @@
 using DSkin.Common;
 using DSkin.Controls;
 using K12AdapterLibrary.AnswerAdapter;
-using K12AdapterLibrary.Logs;
-using K12AdapterLibrary.SaveSubmitTopicAnswer;
 using K12AdapterLibrary.Models;
-using K12SmartLessonIClicker.Core.BaseObjects;
-using K12SmartLessonIClicker.Forms.Controls;
 using K12SmartLessonIClicker.Forms.Manager;
 using System;
 using System.ComponentModel;

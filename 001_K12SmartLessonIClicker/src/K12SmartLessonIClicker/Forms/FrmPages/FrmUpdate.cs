@@ -6,7 +6,6 @@ using System.Net;
 using System.Windows.Forms;
 using K12SmartLessonIClicker.AppService;
 using K12SmartLessonIClicker.Enums;
-using K12SmartLessonIClicker.Forms.AppClass;
 using K12SmartLessonIClicker.Forms.Manager.EventDatas;
 using Easy.MessageHub;
 using K12SmartLessonIClicker.Web.CloudModels;

@@ -1,7 +1,5 @@
 using System;
 using Easy.MessageHub;
-using K12AdapterLibrary.Common;
-using K12AdapterLibrary.Enums;
 using K12AdapterLibrary.EventBus;
 using K12AdapterLibrary.Handlers;
 using K12AdapterLibrary.Models.EventModel;

@@ -1,6 +1,5 @@
 using K12AdapterLibrary.AnswerAdapter;
 using K12SmartLessonIClicker.Strings;
-using K12AdapterLibrary.Models.DataModel;
 
 namespace K12SmartLessonIClicker.Forms.Manager
 {

@@ -3,7 +3,6 @@ using System.IO;
 using System.IO.Ports;
 using System.Xml;
 
-using K12SmartLessonIClicker.AppService.Driver;
 
 using System.Windows.Forms;
 

@@ -4,6 +4,7 @@ using K12AdapterLibrary.Models.EventModel;
 using K12SmartLessonIClicker.AppService;
 using K12SmartLessonIClicker.AppService.LessonResources.Dto;
 using K12SmartLessonIClicker.AppService.QuestionWork.Dto;
+using K12SmartLessonIClicker.Enums;
 using K12SmartLessonIClicker.Strings;
 
 namespace K12SmartLessonIClicker.Forms.Manager

@@ -1,7 +1,6 @@
 using DSkin.Controls;
 using K12SmartLessonIClicker.AppService.LessonResources;
 using K12SmartLessonIClicker.AppService.LessonResources.Dto;
-using K12SmartLessonIClicker.AppService.Users.Dto;
 using K12SmartLessonIClicker.Common.Base;
 using K12SmartLessonIClicker.Enums;
 using K12SmartLessonIClicker.Forms.Manager.EventDatas;

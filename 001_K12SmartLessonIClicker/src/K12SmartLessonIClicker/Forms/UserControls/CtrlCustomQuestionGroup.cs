@@ -2,10 +2,7 @@ using DSkin.DirectUI;
 using K12SmartLessonIClicker.AppService;
 using K12SmartLessonIClicker.Common.Base.Common;
 using K12SmartLessonIClicker.Forms.ExtendMethod;
-using K12SmartLessonIClicker.Forms.K12ClassRecord.BindingModel;
 using K12SmartLessonIClicker.Forms.Properties;
-using K12SmartLessonIClicker.Forms.UserControls.Paper;
-using K12SmartLessonIClicker.Strings.Enums;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -87,7 +84,7 @@ namespace K12SmartLessonIClicker.Forms.UserControls
                         //问卷调查有可能会类型为0
                         ques.Type = 1;
                     }
-                    question01_list_group.InitData(ques, isDistribute: true);
+                    question01_list_group.InitData(ques, isSetAnswer: true);
 
                     LayoutQuetionGroup.Controls.Add(question01_list_group);
                     questionNumber++;
@@ -168,7 +165,7 @@ namespace K12SmartLessonIClicker.Forms.UserControls
                             ques.Type = 1;
                         }
                         question01_list_group = new CtrlQuestionOption();
-                        question01_list_group.InitData(ques, isDistribute: true);
+                        question01_list_group.InitData(ques, isSetAnswer: true);
                     }
                     LayoutQuetionGroup.Controls.Add(question01_list_group);
                     questionNumber++;

@@ -5,7 +5,6 @@ using K12SmartLessonIClicker.AppService;
 using K12SmartLessonIClicker.AppService.ClassRecord.Dto;
 using K12SmartLessonIClicker.Common.Base.Common;
 using K12SmartLessonIClicker.Forms.ExtendMethod;
-using K12SmartLessonIClicker.Forms.Paper;
 using K12SmartLessonIClicker.Forms.Properties;
 using System;
 using System.Collections.Generic;

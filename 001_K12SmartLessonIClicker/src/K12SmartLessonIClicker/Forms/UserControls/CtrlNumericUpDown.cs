@@ -5,7 +5,7 @@ using K12SmartLessonIClicker.Forms.Properties;
 using K12SmartLessonIClicker.Strings;
 using System;
 using System.Linq;
-using K12SmartLessonIClicker.EventBus;
+using K12AdapterLibrary.EventBus;
 using System.Windows.Forms;
 
 namespace K12SmartLessonIClicker.Forms.UserControls

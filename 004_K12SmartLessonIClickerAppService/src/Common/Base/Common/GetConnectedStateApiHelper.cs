@@ -11,7 +11,8 @@ namespace K12SmartLessonIClicker.Common.Base.Common
     {
         /// <summary>
         /// A short request to the current gateway address (CloudApiAddress.BaseUrl), through the
-        /// same default proxy as the other HTTP calls; a successful answer within the timeout is online.
+        /// same default proxy as the other HTTP calls; any answer within the timeout, an error status
+        /// included, is online.
         /// </summary>
         public static bool IsInternetConnected()
         {
@@ -23,6 +24,11 @@ namespace K12SmartLessonIClicker.Common.Base.Common
                 {
                     return true;
                 }
+            }
+            catch (WebException ex) when (ex.Response != null)
+            {
+                ex.Response.Dispose();
+                return true;
             }
             catch (Exception)
             {
