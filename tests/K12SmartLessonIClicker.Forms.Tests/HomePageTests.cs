@@ -197,7 +197,6 @@ namespace K12SmartLessonIClicker.Forms.Tests
         /// </summary>
         private void Run(Action test)
         {
-            KeepOneRouter();
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             ThreadExceptionEventHandler swallow = (s, e) => { };
             Application.ThreadException += swallow;
@@ -224,23 +223,6 @@ namespace K12SmartLessonIClicker.Forms.Tests
                 }
                 answer.Dispose();
                 Application.ThreadException -= swallow;
-            }
-        }
-
-        /// <summary>
-        /// A screen router made after the program's own (checking the container makes one) would
-        /// open every screen once more: only the first router stays subscribed.
-        /// </summary>
-        private static void KeepOneRouter()
-        {
-            var subscriptions = (System.Collections.IEnumerable)Get<object>(MessageHub.Instance, "subscriptions");
-            var routers = subscriptions.Cast<object>()
-                .Where(s => Get<Type>(s, "Type") == typeof(FrmManagerEventDatas)
-                    && Get<Delegate>(Get<Delegate>(s, "Handler").Target, "action").Target is ManagerFrmPages)
-                .Select(s => Get<Guid>(s, "Token")).ToList();
-            foreach (var token in routers.Skip(1))
-            {
-                MessageHub.Instance.Unsubscribe(token);
             }
         }
 

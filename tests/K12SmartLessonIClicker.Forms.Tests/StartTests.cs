@@ -1,8 +1,9 @@
 using System;
+using System.Linq;
+using System.Windows.Forms;
 using K12SmartLessonIClicker.Forms;
 using K12SmartLessonIClicker.Forms.FrmPages;
 using K12SmartLessonIClicker.Forms.Manager;
-using SimpleInjector;
 using Xunit;
 
 namespace K12SmartLessonIClicker.Forms.Tests
@@ -14,10 +15,17 @@ namespace K12SmartLessonIClicker.Forms.Tests
         public void TheContainerResolvesEveryScreenAndTheServicesTheyTake()
         {
             // Every registered screen and service, then the screens the code resolves unregistered.
-            Program.container.Verify(VerificationOption.VerifyOnly);
-            foreach (var screen in new[] { typeof(FrmLogin), typeof(FrmSchool), typeof(FrmMenu), typeof(FrmUpdate), typeof(FrmPersonCenter), typeof(K12Logger), typeof(ManagerFrmPages) })
+            // The screen router is left out: the program made its one instance at start, and another
+            // would answer every screen request as well.
+            foreach (var registration in Program.container.GetCurrentRegistrations().Where(r => r.ServiceType != typeof(ManagerFrmPages)))
             {
-                Assert.IsType(screen, Program.container.GetInstance(screen));
+                (registration.GetInstance() as Form)?.Dispose();
+            }
+            foreach (var screen in new[] { typeof(FrmLogin), typeof(FrmSchool), typeof(FrmMenu), typeof(FrmUpdate), typeof(FrmPersonCenter), typeof(K12Logger) })
+            {
+                var instance = Program.container.GetInstance(screen);
+                Assert.IsType(screen, instance);
+                (instance as Form)?.Dispose();
             }
         }
     }
