@@ -3,7 +3,8 @@
 // to. The program reaches it as its HTTP proxy (http_proxy=http://127.0.0.1:PORT), so requests arrive
 // in proxy form (absolute URL in the request line) and are dispatched on host, path and, for the
 // gateway, on the k12url header. Accounts, schools, classes, students, the version record and the
-// file host's content come from SchoolCloud.json beside it; exercises and class records added through
+// file host's content come from SchoolCloud.json beside it (the version record is read again on each
+// request, so a raised version shows without a restart); exercises and class records added through
 // the gateway are kept in memory. Sign-in accepts any password of a known account (the password
 // arrives RSA-encrypted with a public key only). Activation and whitelist always refuse.
 using System;
@@ -22,6 +23,7 @@ namespace SchoolCloud
     {
         private readonly object _lock = new object();
         private readonly JObject _data;
+        private readonly string _dataFile;
         private readonly Uri _fileHost;
         private readonly Uri _gateway;
         private readonly List<JObject> _exercises;
@@ -35,7 +37,8 @@ namespace SchoolCloud
         public SchoolCloudServer()
         {
             var folder = Path.GetDirectoryName(typeof(SchoolCloudServer).Assembly.Location);
-            _data = JObject.Parse(File.ReadAllText(Path.Combine(folder, "SchoolCloud.json")));
+            _dataFile = Path.Combine(folder, "SchoolCloud.json");
+            _data = JObject.Parse(File.ReadAllText(_dataFile));
             _fileHost = new Uri((string)_data["fileHost"]);
             _gateway = new Uri((string)_data["gateway"]);
             foreach (var file in (JObject)_data["files"])
@@ -154,7 +157,7 @@ namespace SchoolCloud
                 }
                 else if (url.AbsolutePath == "/v1/version/last")
                 {
-                    reply = Reply(200, "ok", _data["version"]);
+                    reply = Reply(200, "ok", JObject.Parse(File.ReadAllText(_dataFile))["version"]);
                 }
                 else if (url.AbsolutePath == "/v1/simple/binding")
                 {

@@ -56,10 +56,10 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
                     dskbtnUpdate.Text = "更新";
                     if (!string.IsNullOrEmpty(resultdata.data.thum))
                     {
-                        dskPicIcon.BackgroundImage = Image.FromStream(WebRequest.Create(resultdata.data.thum).GetResponse().GetResponseStream());
+                        dskPicIcon.BackgroundImage = Image.FromStream(new MemoryStream(new WebClient().DownloadData(resultdata.data.thum)));
                     }
                     downloadPath = resultdata.data.download;
-                    installPath = installPath.Replace("installer", "installer" + resultdata.data.version);
+                    installPath = Path.Combine(Path.GetDirectoryName(installPath), Path.GetFileName(installPath).Replace("installer", "installer" + resultdata.data.version));
                     dskUpdateProgressBar.Visible = false;
                     if (force)
                     {

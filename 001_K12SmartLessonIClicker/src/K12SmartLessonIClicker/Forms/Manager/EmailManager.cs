@@ -151,7 +151,7 @@ namespace K12SmartLessonIClicker.Forms.Manager
                 {
                     var file_info = new FileInfo(item);
                     string src_file = item;
-                    var dst_file = dst + "\\" + file_info.Name;
+                    var dst_file = Path.Combine(dst, file_info.Name);
                     try
                     {
                         if (!File.Exists(dst_file))

@@ -122,9 +122,9 @@ namespace K12SmartLessonIClicker.Forms.Utility
                         // The whole file is read into memory at once.
                         byte[] buffer = new byte[fs.Length];
                         fs.Read(buffer, 0, buffer.Length);
-                        // The entry name is the path after the root's last backslash. For root
+                        // The entry name is the path after the root's last separator. For root
                         // "C:\data\" and file "C:\data\sub\a.txt" this gives "sub\a.txt".
-                        ZipEntry entry = new ZipEntry(file.Substring(staticFile.LastIndexOf("\\") + 1));
+                        ZipEntry entry = new ZipEntry(file.Substring(staticFile.LastIndexOf(Path.DirectorySeparatorChar) + 1));
                         entry.DateTime = DateTime.Now;
                         entry.Size = fs.Length;
                         fs.Close();
