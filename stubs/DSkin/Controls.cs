@@ -260,6 +260,11 @@ namespace DSkin.Controls
         public Borders Borders { get; }
         public BackgroundRender DuiBackgroundRender { get; }
         public bool BitmapCache { get; set; }
+
+        /// <summary>
+        /// Kept only, as on DSkinForm: the controls keep their designed pixel sizes.
+        /// </summary>
+        public new AutoScaleMode AutoScaleMode { get; set; }
         public Image RightBottom { get; set; }
 
         protected override void OnPaint(PaintEventArgs e)

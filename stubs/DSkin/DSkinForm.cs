@@ -35,6 +35,12 @@ namespace DSkin.Forms
             FormBorderStyle = FormBorderStyle.None;
         }
 
+        /// <summary>
+        /// Kept only: the forms keep their designed pixel sizes. Mono measures fonts differently from
+        /// the screens they were designed on, so font scaling would shrink or grow them out of shape.
+        /// </summary>
+        public new AutoScaleMode AutoScaleMode { get; set; }
+
         public MoveModes MoveMode { get; set; } = MoveModes.EntireForm;
         public bool CanResize { get; set; } = true;
         public int CaptionHeight { get; set; }
