@@ -48,6 +48,8 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
 
         private Guid mReceiveAnswerGuid;
 
+        private Guid mDeviceGuid;
+
         // 学生列表/默认显示学生列表
         private bool isShowStudentList = true;
 
@@ -82,6 +84,8 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
             StudentListBox.ShowDisconnected = true;
             // 订阅学生会话状态变化通知
             mHandleGuid = hub.Subscribe<SessionStatusChangedEventData>(EventHandle);
+            // 接收器插拔时同样刷新
+            mDeviceGuid = hub.Subscribe<DeviceChangedEventData>(p => EventHandle(null));
             // 监听点击提交
             mReceiveAnswerGuid = hub.Subscribe<ReceiveAnswerEventData>(ReceiveAnswerEventHandle);
             mQuestionWorkService = questionWorkService;
@@ -122,6 +126,7 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
             Visible = false;
             hub.Unsubscribe(mHandleGuid);
             hub.Unsubscribe(mReceiveAnswerGuid);
+            hub.Unsubscribe(mDeviceGuid);
             // 关闭时计时器关闭
             Stop();
             if (!isStopAnswerThenShowAnalyze)

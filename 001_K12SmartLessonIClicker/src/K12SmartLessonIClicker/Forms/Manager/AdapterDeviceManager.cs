@@ -25,6 +25,9 @@ namespace K12SmartLessonIClicker.Forms.Manager
         private ResponseReceiveACKOHandler _ResponseReceiveACKOHandler;
         private ResponseReceiveDataHandler _ResponseReceiveDataHandler;
 
+        // 定时检查答题器心跳，超时的学生标为断开
+        private System.Threading.Timer _heartBeatTimer;
+
         public AdapterDeviceManager()
         {
             mDeviceManager = K12AdapterLibrary.AnswerAdapter.K12DeviceManager.Instance;
@@ -44,6 +47,7 @@ namespace K12SmartLessonIClicker.Forms.Manager
             mDeviceManager.OnBackData += new Action<byte[], int>(_DeviceBackDataHandler.Handle);
             mDeviceManager.OnDeviceChanged += new Action<BaseStatus>(_DeviceStatusChangedHandler.Handle);
             mDeviceManager.OnReceivedData += new Action<ResponseStatus, BaseModel>(_DeviceReceiveDataHandler.Handle);
+            _heartBeatTimer = new System.Threading.Timer(p => K12AdapterLibrary.AnswerAdapter.K12AnwerAdapterSessionFactory.MonitorHeartBeatTime(), null, 1000, 1000);
         }
 
         #region DistrubteQuestionResultEventData
@@ -70,12 +74,9 @@ namespace K12SmartLessonIClicker.Forms.Manager
 
         #region DeviceChangedEventData
 
-        /// <summary>
-        /// Device changes are accepted but not republished, so MessageHub subscribers never receive
-        /// them.
-        /// </summary>
         public DeviceChangedEventData EventHandle(DeviceChangedEventData evt)
         {
+            MessageHub.Instance.Publish(evt);
             return evt;
         }
 
