@@ -38,6 +38,7 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
         {
             _questionService = questionService;
             _classRecordService = classRecordService;
+            WindowState = FormWindowState.Maximized;
             controlList.Width = 960;
             dBtnSend.Size = new Size(151, 52);
             dBtnSend.Text = "下发题目";
