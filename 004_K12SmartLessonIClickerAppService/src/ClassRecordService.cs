@@ -124,8 +124,9 @@ namespace K12SmartLessonIClicker.AppService
         }
 
         /// <summary>
-        /// The answering of a local record as it was saved: its questions in order, and each
-        /// submitting student with one result per question.
+        /// The answering of a local record as it was saved: its questions in order, each
+        /// submitting student with one result per question, then the class's other students
+        /// (not submitted).
         /// </summary>
         public QuestionWorkView GetQuestionWorkView(long classRecordId)
         {
@@ -169,7 +170,8 @@ namespace K12SmartLessonIClicker.AppService
                         return new ResultView { QuestionId = u.QuestionId, Result = result == null ? "" : result.Result, IsCorrect = result == null ? 0 : result.Judge };
                     }).ToArray()
                 };
-            }).ToArray();
+            }).Concat(students.Where(p => results.All(r => r.StudentId != p.StudentId))
+                .Select(p => new StudentView { StudentId = p.StudentId, Name = p.StudentName, IsCommit = 0, Results = new ResultView[0] })).ToArray();
             return new QuestionWorkView
             {
                 WorkName = record.PackageName,
@@ -290,7 +292,8 @@ namespace K12SmartLessonIClicker.AppService
         }
 
         /// <summary>
-        /// One question of an analysis with each option's choosers (choice: A, B…; judgement: √, X).
+        /// One question of an analysis with each option's choosers (choice: A, B…; judgement: √, X),
+        /// then the students who gave no answer (未作答).
         /// </summary>
         public ExerciseAnalyDetailsView GetQuestionAnalyDetails(int questionId, ExerciseAnalyView view)
         {
@@ -303,7 +306,7 @@ namespace K12SmartLessonIClicker.AppService
             var options = question.Type == 2 ? new[] { "1", "0" }
                 : question.Type <= 1 ? Enumerable.Range(0, question.Options).Select(i => ((char)('A' + i)).ToString()).ToArray()
                 : new string[0];
-            return new ExerciseAnalyDetailsView
+            var details = new ExerciseAnalyDetailsView
             {
                 Questions = view.Questions,
                 WorkName = view.WorkName,
@@ -327,6 +330,16 @@ namespace K12SmartLessonIClicker.AppService
                     };
                 }).ToList()
             };
+            // the report's single-question sheet takes the last option as the unanswered count
+            var blank = answered.Where(p => p.Result == "").Select(p => p.Name).ToList();
+            details.OptionAnaly.Add(new OptionView
+            {
+                Option = "未作答",
+                StudentCount = blank.Count,
+                Rate = details.StudentCount == 0 ? 0 : blank.Count * 100.0 / details.StudentCount,
+                StudentNames = string.Join("、", blank)
+            });
+            return details;
         }
 
         #endregion
@@ -351,6 +364,8 @@ namespace K12SmartLessonIClicker.AppService
                 var view = GetQuestionWorkView(recordId);
                 var analy = GetQuestionAnaly(view);
                 analy.WorkName = record.PackageName;
+                // the question details over the whole class, as the records screen shows them
+                analy.StudentViews = view.Students;
                 var upload = new CloudUploadRecordModel
                 {
                     exercise_id = package == null ? 0 : package.CloudId,

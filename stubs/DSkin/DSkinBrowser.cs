@@ -3,6 +3,7 @@
 // local page it is given, keeps every script the program runs in it (Scripts), keeps the GlobalObject
 // whose [JSFunction] methods and the native functions bound with JsBindFun the page would call, and
 // lets them be called by name (CallJSFunction, CallNativeFunction) on the UI thread as the page would.
+// It shows the page's file name and the last script run in it.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -51,6 +52,7 @@ namespace DSkin.Controls
         public object InvokeJS(string script)
         {
             scripts.Add(script);
+            Invalidate();
             return null;
         }
 
@@ -92,8 +94,9 @@ namespace DSkin.Controls
             base.OnPaint(e);
             if (LoadedFile != null)
             {
-                TextRenderer.DrawText(e.Graphics, Path.GetFileName(LoadedFile.Replace('\\', '/')), Font, ClientRectangle, SystemColors.GrayText,
-                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+                // No page is drawn: its name, then the last script run in it (the data handed to the page).
+                var text = Path.GetFileName(LoadedFile.Replace('\\', '/')) + (scripts.Count > 0 ? "\n\n" + scripts[scripts.Count - 1] : "");
+                e.Graphics.DrawString(text, Font, SystemBrushes.GrayText, new RectangleF(8, 8, Width - 16, Height - 16));
             }
         }
     }

@@ -3,8 +3,8 @@
 // to. The program reaches it as its HTTP proxy (http_proxy=http://127.0.0.1:PORT), so requests arrive
 // in proxy form (absolute URL in the request line) and are dispatched on host, path and, for the
 // gateway, on the k12url header. Accounts, schools, classes, students, the version record and the
-// file host's content come from SchoolCloud.json beside it; exercises and class records added through
-// the gateway are kept in memory. Sign-in accepts any password of a known account (the password
+// file host's content (and a class record kept without statistics) come from SchoolCloud.json beside
+// it; exercises and class records added through the gateway are kept in memory. Sign-in accepts any password of a known account (the password
 // arrives RSA-encrypted with a public key only). Activation and whitelist always refuse.
 using System;
 using System.Collections.Generic;
@@ -25,7 +25,7 @@ namespace SchoolCloud
         private readonly Uri _fileHost;
         private readonly Uri _gateway;
         private readonly List<JObject> _exercises;
-        private readonly List<JObject> _records = new List<JObject>();
+        private readonly List<JObject> _records;
         private readonly Dictionary<string, byte[]> _files = new Dictionary<string, byte[]>();
         private readonly Dictionary<string, JObject> _userTokens = new Dictionary<string, JObject>();
         private readonly Dictionary<string, Tuple<string, JToken>> _schoolTokens = new Dictionary<string, Tuple<string, JToken>>();
@@ -43,6 +43,7 @@ namespace SchoolCloud
                 _files[file.Key] = Convert.FromBase64String((string)file.Value);
             }
             _exercises = _data["exercises"].Cast<JObject>().ToList();
+            _records = _data["records"].Cast<JObject>().ToList();
             foreach (var exercise in _exercises)
             {
                 StoreContent(exercise, (JObject)exercise["content"]);
@@ -350,6 +351,11 @@ namespace SchoolCloud
                     if (stored == null)
                     {
                         return Reply(404, "记录不存在", null);
+                    }
+                    if (stored["upload"]["record_json"] == null)
+                    {
+                        // a record kept without its statistics (as the seeded one)
+                        return Reply(404, "暂无统计数据", null);
                     }
                     return route == "lesson_record/exercise_student_detail"
                         ? Reply(200, "ok", new JObject { ["list"] = stored["upload"]["students"] })

@@ -143,8 +143,8 @@ namespace K12SmartLessonIClicker.AppService.Tests
             Assert.Equal(1, analy.Rate90Count);
             Assert.Equal(1, analy.Rate00Count);
             var multiple = service.GetQuestionAnalyDetails((int)analy.QuestionViews[1].QuestionId, analy);
-            Assert.Equal(new[] { 2, 0, 1, 0 }, multiple.OptionAnaly.Select(p => p.StudentCount));
-            Assert.Equal(new[] { 1, 0, 1, 0 }, multiple.OptionAnaly.Select(p => p.IsRight));
+            Assert.Equal(new[] { 2, 0, 1, 0, 0 }, multiple.OptionAnaly.Select(p => p.StudentCount));
+            Assert.Equal(new[] { 1, 0, 1, 0, 0 }, multiple.OptionAnaly.Select(p => p.IsRight));
             Assert.Equal(packageId, service.GetPackageIdByRecordName(recordId));
             Assert.Contains(service.GetAllClassRecord((int)ForeignKeyIdCache.CurrentClassRoomId, 1, 10), p => p.RecordId == recordId && p.Type == 1 && p.QuestionCount == 3);
         }
