@@ -235,7 +235,9 @@ namespace K12SmartLessonIClicker.AppService
             {
                 QuestionId = q.QuestionId, Number = q.Number, Content = q.Content, Explain = q.Explain, Answer = q.Answer, Type = q.Type,
                 Options = q.Options, Score = q.Score, MissingScore = q.MissingScore, BigNum = q.BigNum,
-                CorrectRate = commits.Length == 0 ? 0 : commits.Count(s => Judge(s, q) == 1) * 100.0 / commits.Length
+                // as the record keeps it: a scored question's score rate, else the share answering right
+                CorrectRate = commits.Length == 0 ? 0 : q.Score > 0 ? commits.Sum(s => Earned(s, q)) * 100.0 / (commits.Length * q.Score)
+                    : commits.Count(s => Judge(s, q) == 1) * 100.0 / commits.Length
             }).ToArray();
             var students = commits.Select(s =>
             {

@@ -137,7 +137,7 @@ namespace K12SmartLessonIClicker.AppService.Tests
             Assert.Equal(4.5f, analy.AverageScore);
             Assert.Equal(6f, analy.TotalScore);
             Assert.Equal(66.67, analy.TotalCorrectRate, 2);
-            Assert.Equal(new[] { 100.0, 50, 50 }, analy.QuestionViews.Select(p => p.CorrectRate));
+            Assert.Equal(new[] { 100.0, 75, 50 }, analy.QuestionViews.Select(p => p.CorrectRate));
             Assert.Equal(new[] { 100f, 75, 50 }, analy.Questions.Select(p => p.ScoreRate));
             Assert.Equal(new[] { 6f, 3 }, analy.Students.Select(p => p.Score));
             Assert.Equal(1, analy.Rate90Count);

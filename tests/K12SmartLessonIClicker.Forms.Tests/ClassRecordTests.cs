@@ -146,8 +146,8 @@ namespace K12SmartLessonIClicker.Forms.Tests
                 Assert.Equal(new[] { "一班", "3", "1" }, new[] { cell(0, 1, 2), cell(0, 2, 2), cell(0, 2, 6) });
                 Assert.Equal(new[] { "5.4以上", "1人", "3.6以下", "1人", "4.5" }, new[] { cell(0, 3, 0), cell(0, 3, 2), cell(0, 4, 4), cell(0, 4, 6), cell(0, 5, 4) });
                 Assert.Equal(new[] { "1", "100%", "3", "50%", "2", "75%" }, new[] { cell(0, 9, 0), cell(0, 9, 2), cell(0, 9, 4), cell(0, 9, 6), cell(0, 10, 0), cell(0, 10, 2) });
-                // question 2 (AC): A(X) 2, B(√) 0, C 1, D 0, 未作答 1
-                Assert.Equal(new[] { "2", "AC", "50%", "2", "0", "1", "0", "1" }, Enumerable.Range(0, 8).Select(c => cell(1, 3, c)));
+                // question 2 (AC): score rate 75%, A(X) 2, B(√) 0, C 1, D 0, 未作答 1
+                Assert.Equal(new[] { "2", "AC", "75%", "2", "0", "1", "0", "1" }, Enumerable.Range(0, 8).Select(c => cell(1, 3, c)));
                 Assert.Equal(new[] { "张三", "6", "100%", "李四", "3", "50%" }, new[] { cell(2, 2, 1), cell(2, 2, 2), cell(2, 2, 3), cell(2, 2, 5), cell(2, 2, 6), cell(2, 2, 7) });
                 Assert.Equal(new[] { "李四", "一班", "3", "3", "2", "1", "0", "0" }, Enumerable.Range(0, 8).Select(c => cell(3, 2, c)));
             }
