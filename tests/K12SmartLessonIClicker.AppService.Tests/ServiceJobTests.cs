@@ -137,14 +137,14 @@ namespace K12SmartLessonIClicker.AppService.Tests
             Assert.Equal(4.5f, analy.AverageScore);
             Assert.Equal(6f, analy.TotalScore);
             Assert.Equal(66.67, analy.TotalCorrectRate, 2);
-            Assert.Equal(new[] { 100.0, 50, 50 }, analy.QuestionViews.Select(p => p.CorrectRate));
+            Assert.Equal(new[] { 100.0, 75, 50 }, analy.QuestionViews.Select(p => p.CorrectRate));
             Assert.Equal(new[] { 100f, 75, 50 }, analy.Questions.Select(p => p.ScoreRate));
             Assert.Equal(new[] { 6f, 3 }, analy.Students.Select(p => p.Score));
             Assert.Equal(1, analy.Rate90Count);
             Assert.Equal(1, analy.Rate00Count);
             var multiple = service.GetQuestionAnalyDetails((int)analy.QuestionViews[1].QuestionId, analy);
-            Assert.Equal(new[] { 2, 0, 1, 0 }, multiple.OptionAnaly.Select(p => p.StudentCount));
-            Assert.Equal(new[] { 1, 0, 1, 0 }, multiple.OptionAnaly.Select(p => p.IsRight));
+            Assert.Equal(new[] { 2, 0, 1, 0, 0 }, multiple.OptionAnaly.Select(p => p.StudentCount));
+            Assert.Equal(new[] { 1, 0, 1, 0, 0 }, multiple.OptionAnaly.Select(p => p.IsRight));
             Assert.Equal(packageId, service.GetPackageIdByRecordName(recordId));
             Assert.Contains(service.GetAllClassRecord((int)ForeignKeyIdCache.CurrentClassRoomId, 1, 10), p => p.RecordId == recordId && p.Type == 1 && p.QuestionCount == 3);
         }
