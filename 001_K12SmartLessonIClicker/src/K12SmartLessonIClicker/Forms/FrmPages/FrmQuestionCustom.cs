@@ -578,6 +578,14 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
             // Group titles come from data as built by the last refresh.
             foreach (var item in data.QuestionGroupList)
             {
+                // A title edited after the last refresh was never checked there.
+                if (string.IsNullOrEmpty(item.Title.Trim()) || item.Title.Trim().Length > 10)
+                {
+                    var frm = new FrmDialogs("新建习题", string.IsNullOrEmpty(item.Title.Trim()) ? "大题名称不能为空" : "大题名称不能超过10个字", MsgType.Warn);
+                    frm.TopMost = true;
+                    frm.ShowDialog();
+                    return;
+                }
                 foreach (var item1 in specialCharacter)
                 {
                     if (item.Title.Contains(item1))
