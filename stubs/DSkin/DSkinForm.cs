@@ -67,6 +67,19 @@ namespace DSkin.Forms
         public SystemButton MinBox { get; } = new SystemButton();
         public SystemButton NormalBox { get; } = new SystemButton();
 
+        /// <summary>
+        /// A maximized window already has the working area's size when Windows raises Load; Mono
+        /// maximizes it only afterwards, so the pages would lay themselves out at their designed size.
+        /// </summary>
+        protected override void OnLoad(System.EventArgs e)
+        {
+            if (WindowState == FormWindowState.Maximized)
+            {
+                Bounds = Screen.FromControl(this).WorkingArea;
+            }
+            base.OnLoad(e);
+        }
+
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
