@@ -45,20 +45,7 @@ namespace K12SmartLessonIClicker.Forms.Tests
         {
             WindowsFormsSynchronizationContext.AutoInstall = false;
             // Signed in, school chosen and the current class set, as the login, school and home pages leave it.
-            Task.Run(async () =>
-            {
-                var areas = Get<IAreaService>();
-                areas.GetAreaWebData();
-                areas.UpdataLocalityByName("示范区");
-                await Get<ILoginAppService>().RequestCloudLogin(new UserLoginDto { Account = "teacher01", Password = "secret", SerectPassword = "c2VjcmV0" }, true);
-                var schools = Get<ISchoolService>();
-                await schools.GetCloudSchoolData();
-                schools.SelectSchoolByName("示范中学");
-                await schools.IdentityLogin();
-                var classHome = Get<IClassHomeService>();
-                await classHome.RequestCloudTeacherInformation();
-                classHome.UpdateSelectTime(classHome.GetClassListByFkId().First(p => p.ClassName == "一班" && p.CourseName == "数学"));
-            }).Wait();
+            Task.Run(SignedIn.Teacher).Wait();
             _keypads = new Keypads(program.ReceiverPort);
             WaitFor(() => DeviceInfo.IsConnect);
         }

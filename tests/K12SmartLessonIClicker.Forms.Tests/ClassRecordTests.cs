@@ -266,18 +266,8 @@ namespace K12SmartLessonIClicker.Forms.Tests
         /// </summary>
         private static async Task SignIn()
         {
-            var areas = Program.container.GetInstance<IAreaService>();
-            areas.GetAreaWebData();
-            areas.UpdataLocalityByName("示范区");
-            await Program.container.GetInstance<ILoginAppService>().RequestCloudLogin(new UserLoginDto { Account = "teacher01", Password = "secret", SerectPassword = "c2VjcmV0" }, true);
-            var schools = Program.container.GetInstance<ISchoolService>();
-            await schools.GetCloudSchoolData();
-            schools.SelectSchoolByName("示范中学");
-            await schools.IdentityLogin();
-            var classHome = Program.container.GetInstance<IClassHomeService>();
-            await classHome.RequestCloudTeacherInformation();
-            classHome.UpdateSelectTime(classHome.GetClassListByFkId().First(p => p.ClassName == "一班" && p.CourseName == "数学"));
-            await classHome.RequestCloudStudentInfomation();
+            await SignedIn.Teacher();
+            await Program.container.GetInstance<IClassHomeService>().RequestCloudStudentInfomation();
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace K12SmartLessonIClicker.Forms.Tests
         public ExerciseLibraryTests()
         {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            SignIn();
+            Task.Run(SignedIn.Teacher).Wait();
             _dialogs.Tick += (s, e) =>
             {
                 foreach (var dialog in Application.OpenForms.OfType<FrmDialogs>().Where(p => p.Visible && p.DialogResult == DialogResult.None).ToList())
@@ -215,28 +215,6 @@ namespace K12SmartLessonIClicker.Forms.Tests
             }
             _dialogs.Dispose();
             SynchronizationContext.SetSynchronizationContext(_previous);
-        }
-
-        /// <summary>
-        /// Signs in as the login, school and home screens do: region, account, school token, then
-        /// the teacher's classes with 一班数学 as the current class.
-        /// </summary>
-        private static void SignIn()
-        {
-            Task.Run(async () =>
-            {
-                var areas = Get<IAreaService>();
-                areas.GetAreaWebData();
-                areas.UpdataLocalityByName("示范区");
-                await Get<ILoginAppService>().RequestCloudLogin(new UserLoginDto { Account = "teacher01", Password = "secret", SerectPassword = "c2VjcmV0" }, true);
-                var schools = Get<ISchoolService>();
-                await schools.GetCloudSchoolData();
-                schools.SelectSchoolByName("示范中学");
-                await schools.IdentityLogin();
-                var home = Get<IClassHomeService>();
-                await home.RequestCloudTeacherInformation();
-                home.UpdateSelectTime(home.GetClassListByFkId().First(p => p.ClassName == "一班" && p.CourseName == "数学"));
-            }).Wait();
         }
 
         private static T Get<T>() where T : class
