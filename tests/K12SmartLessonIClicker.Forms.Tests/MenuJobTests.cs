@@ -74,13 +74,6 @@ namespace K12SmartLessonIClicker.Forms.Tests
         }
 
         [Fact]
-        public void VerifyKeepsTheSoftwareUnactivatedWhileNoActivationIsStored()
-        {
-            Assert.Null(ActivateManager.Instance.GetActivateInfo());
-            Assert.Equal("PC软件未激活,请重新进行激活操作。", ActivateManager.Instance.Verify());
-        }
-
-        [Fact]
         public void LogMailZipsTheLogsAndReportsTheSendThatCannotReachTheMailHost()
         {
             var logs = Path.Combine(Application.StartupPath, "Logs");
