@@ -36,8 +36,6 @@ namespace K12SmartLessonIClicker.Forms.Tests
     [Collection("program")]
     public class ClassRecordTests : IDisposable
     {
-        private static readonly Control Ui = StartUiThread();
-
         public ClassRecordTests()
         {
             OnUi(() => WindowsFormsSynchronizationContext.AutoInstall = false);
@@ -185,7 +183,7 @@ namespace K12SmartLessonIClicker.Forms.Tests
         {
             var list = OpenRecords();
             WaitFor(() => Rows(list).FirstOrDefault(p => p.ClassRecordId == 4001));
-            Ui.BeginInvoke(new Action(() => Click(Rows(list).First(p => p.ClassRecordId == 4001))));
+            Ui.Post(() => Click(Rows(list).First(p => p.ClassRecordId == 4001)));
 
             var dialog = WaitFor(() => Application.OpenForms.OfType<FrmDialogs>().FirstOrDefault());
             Assert.Equal("暂无数据", OnUi(() => dialog.Controls.Find("dsklbl_Title", true).Single().Text));
@@ -324,7 +322,7 @@ namespace K12SmartLessonIClicker.Forms.Tests
 
         private static FrmClassRecord OpenRecords()
         {
-            Ui.BeginInvoke(new Action(() => MessageHub.Instance.Publish(new FrmManagerEventDatas { FrmChangeType = FrmChangeTypes.FrmOpen, FrmType = FrmTypes.FrmClassRecord })));
+            Ui.Post(() => MessageHub.Instance.Publish(new FrmManagerEventDatas { FrmChangeType = FrmChangeTypes.FrmOpen, FrmType = FrmTypes.FrmClassRecord }));
             return WaitFor(() => Application.OpenForms.OfType<FrmClassRecord>().FirstOrDefault());
         }
 
@@ -334,7 +332,7 @@ namespace K12SmartLessonIClicker.Forms.Tests
         private static FrmQuestionsAnalyze OpenAnalysis(FrmClassRecord list, long recordId, int type)
         {
             var row = WaitFor(() => Rows(list).FirstOrDefault(p => p.ClassRecordId == recordId && p.Type == type));
-            Ui.BeginInvoke(new Action(() => Click(row)));
+            Ui.Post(() => Click(row));
             return WaitFor(() => Application.OpenForms.OfType<FrmQuestionsAnalyze>().FirstOrDefault());
         }
 
@@ -345,7 +343,7 @@ namespace K12SmartLessonIClicker.Forms.Tests
         {
             var row = WaitFor(() => Rows(list).FirstOrDefault(p => p.ClassRecordId == recordId));
             OnUi(() => { ((Button)list.Controls.Find("btnDelRecord", true).Single(p => !(p.Parent is CtrlClassRecord))).PerformClick(); return 0; });
-            Ui.BeginInvoke(new Action(() => ((Button)row.Controls.Find("btnDelRecord", true).Single()).PerformClick()));
+            Ui.Post(() => ((Button)row.Controls.Find("btnDelRecord", true).Single()).PerformClick());
             var dialog = WaitFor(() => Application.OpenForms.OfType<FrmDialogs>().FirstOrDefault());
             OnUi(() => { ((Button)dialog.Controls.Find("dskbtn_Confirm", true).Single()).PerformClick(); return 0; });
             WaitFor(() => Rows(list).Any(p => p.ClassRecordId == recordId) ? null : "deleted");
@@ -399,46 +397,9 @@ namespace K12SmartLessonIClicker.Forms.Tests
             });
         }
 
-        private static Control StartUiThread()
-        {
-            Control invoker = null;
-            var ready = new ManualResetEventSlim();
-            var thread = new Thread(() =>
-            {
-                WindowsFormsSynchronizationContext.AutoInstall = false;
-                SynchronizationContext.SetSynchronizationContext(new UiContext());
-                invoker = new Control();
-                invoker.CreateControl();
-                ready.Set();
-                Application.Run();
-            }) { IsBackground = true };
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            ready.Wait();
-            return invoker;
-        }
-
-        private class UiContext : SynchronizationContext
-        {
-            public override void Post(SendOrPostCallback d, object state)
-            {
-                Ui.BeginInvoke(d, state);
-            }
-
-            public override void Send(SendOrPostCallback d, object state)
-            {
-                Ui.Invoke(d, state);
-            }
-
-            public override SynchronizationContext CreateCopy()
-            {
-                return this;
-            }
-        }
-
         private static T OnUi<T>(Func<T> read)
         {
-            return (T)Ui.Invoke(read);
+            return Ui.Run(read);
         }
 
         private static void OnUiAsync(Func<Task> work)
