@@ -45,20 +45,7 @@ namespace K12SmartLessonIClicker.Forms.Tests
         {
             WindowsFormsSynchronizationContext.AutoInstall = false;
             // Signed in, school chosen and the current class set, as the login, school and home pages leave it.
-            Task.Run(async () =>
-            {
-                var areas = Get<IAreaService>();
-                areas.GetAreaWebData();
-                areas.UpdataLocalityByName("示范区");
-                await Get<ILoginAppService>().RequestCloudLogin(new UserLoginDto { Account = "teacher01", Password = "secret", SerectPassword = "c2VjcmV0" }, true);
-                var schools = Get<ISchoolService>();
-                await schools.GetCloudSchoolData();
-                schools.SelectSchoolByName("示范中学");
-                await schools.IdentityLogin();
-                var classHome = Get<IClassHomeService>();
-                await classHome.RequestCloudTeacherInformation();
-                classHome.UpdateSelectTime(classHome.GetClassListByFkId().First(p => p.ClassName == "一班" && p.CourseName == "数学"));
-            }).Wait();
+            Task.Run(SignedIn.Teacher).Wait();
             _keypads = new Keypads(program.ReceiverPort);
             WaitFor(() => DeviceInfo.IsConnect);
         }
@@ -262,65 +249,6 @@ namespace K12SmartLessonIClicker.Forms.Tests
             Assert.Equal(new[] { 0, (int)Judge.Empty, 0 }, graded[2]);
             Assert.Equal(new[] { 1, (int)Judge.Empty, 0 }, graded[3]);
             Assert.Equal(new[] { "1", "0" }, QuestionManager.WorkView.Students.Take(2).Select(p => p.Results[2].Result));
-        }
-    }
-
-    /// <summary>
-    /// The UI thread the screens of these tests live on, with the program's handler for its exceptions. Mono's
-    /// WindowsFormsSynchronizationContext posts to the thread that first used Windows Forms in the process, which in
-    /// a test run need not be this one, so while these tests run it is not installed with each control, and the
-    /// screens' awaits continue here through this thread's own context.
-    /// </summary>
-    internal class Ui : SynchronizationContext
-    {
-        private static readonly Control Host = Start();
-        private static readonly Ui Context = new Ui();
-
-        private static Control Start()
-        {
-            Control host = null;
-            var ready = new ManualResetEvent(false);
-            var thread = new Thread(() =>
-            {
-                Application.ThreadException += (s, e) => K12Logger.Instance().WriteErrorLog(typeof(Program), e.Exception);
-                host = new Control();
-                host.CreateControl();
-                ready.Set();
-                Application.Run();
-            }) { IsBackground = true };
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            ready.WaitOne();
-            return host;
-        }
-
-        public override void Post(SendOrPostCallback d, object state)
-        {
-            Host.BeginInvoke(new Action(() => Run(() => d(state))));
-        }
-
-        public override void Send(SendOrPostCallback d, object state)
-        {
-            Run(() => d(state));
-        }
-
-        public static T Run<T>(Func<T> work)
-        {
-            return (T)Host.Invoke(new Func<T>(() =>
-            {
-                SetSynchronizationContext(Context);
-                return work();
-            }));
-        }
-
-        public static void Run(Action work)
-        {
-            Run(() => { work(); return 0; });
-        }
-
-        public static void Post(Action work)
-        {
-            Host.BeginInvoke(new Action(() => Run(work)));
         }
     }
 
