@@ -12,6 +12,9 @@ namespace K12SmartLessonIClicker.Web
     /// header, with the token and code (k12token, k12code) of the platform ("cloud", user token) or
     /// of the school (SchoolCode, SchoolToken). mode tells the two kinds apart at the call site
     /// (0 platform, 1 school); the gateway reads the kind from k12code, so it sends nothing more.
+    /// The headers live on the client, and a client may have several requests out at once (uploads
+    /// run in the background), so setting them and starting the send hold the client's lock: the
+    /// request copies them as it starts.
     /// </summary>
     public static class K12WebRequestApi
     {
@@ -38,9 +41,13 @@ namespace K12SmartLessonIClicker.Web
         {
             try
             {
-                SetHeaders(client, route, token, code);
-                var response = await client.GetAsync(CloudApiAddress.BaseUrl + "?" + query);
-                return await response.Content.ReadAsStringAsync();
+                Task<HttpResponseMessage> sending;
+                lock (client)
+                {
+                    SetHeaders(client, route, token, code);
+                    sending = client.GetAsync(CloudApiAddress.BaseUrl + "?" + query);
+                }
+                return await (await sending).Content.ReadAsStringAsync();
             }
             catch (Exception)
             {
@@ -55,10 +62,13 @@ namespace K12SmartLessonIClicker.Web
         {
             try
             {
-                SetHeaders(client, route, token, code);
-                var content = new StringContent(body, Encoding.UTF8, "application/x-www-form-urlencoded");
-                var response = await client.PostAsync(CloudApiAddress.BaseUrl, content);
-                return await response.Content.ReadAsStringAsync();
+                Task<HttpResponseMessage> sending;
+                lock (client)
+                {
+                    SetHeaders(client, route, token, code);
+                    sending = client.PostAsync(CloudApiAddress.BaseUrl, new StringContent(body, Encoding.UTF8, "application/x-www-form-urlencoded"));
+                }
+                return await (await sending).Content.ReadAsStringAsync();
             }
             catch (Exception)
             {
