@@ -47,7 +47,10 @@ namespace K12SmartLessonIClicker.Web
                     SetHeaders(client, route, token, code);
                     sending = client.GetAsync(CloudApiAddress.BaseUrl + "?" + query);
                 }
-                return await (await sending).Content.ReadAsStringAsync();
+                using (var response = await sending)
+                {
+                    return await response.Content.ReadAsStringAsync();
+                }
             }
             catch (Exception)
             {
@@ -68,7 +71,10 @@ namespace K12SmartLessonIClicker.Web
                     SetHeaders(client, route, token, code);
                     sending = client.PostAsync(CloudApiAddress.BaseUrl, new StringContent(body, Encoding.UTF8, "application/x-www-form-urlencoded"));
                 }
-                return await (await sending).Content.ReadAsStringAsync();
+                using (var response = await sending)
+                {
+                    return await response.Content.ReadAsStringAsync();
+                }
             }
             catch (Exception)
             {
