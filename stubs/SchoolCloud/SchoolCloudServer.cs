@@ -26,7 +26,6 @@ namespace SchoolCloud
         private readonly JObject _data;
         private readonly string _dataFile;
         private readonly Uri _fileHost;
-        private readonly Uri _gateway;
         private readonly List<JObject> _exercises;
         private readonly List<JObject> _records;
         private readonly Dictionary<string, byte[]> _files = new Dictionary<string, byte[]>();
@@ -41,7 +40,6 @@ namespace SchoolCloud
             _dataFile = Path.Combine(folder, "SchoolCloud.json");
             _data = JObject.Parse(File.ReadAllText(_dataFile));
             _fileHost = new Uri((string)_data["fileHost"]);
-            _gateway = new Uri((string)_data["gateway"]);
             foreach (var file in (JObject)_data["files"])
             {
                 _files[file.Key] = Convert.FromBase64String((string)file.Value);
@@ -176,10 +174,6 @@ namespace SchoolCloud
                     _files.TryGetValue(url.AbsolutePath.TrimStart('/'), out file);
                     contentType = "application/octet-stream";
                     return file;
-                }
-                else if (url.AbsolutePath == _gateway.AbsolutePath)
-                {
-                    reply = Reply(200, "ok", null);
                 }
                 else
                 {
