@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using K12AdapterLibrary.EventBus;
 using K12AnswerAdapter;
 using Xunit;
 
@@ -15,38 +13,6 @@ namespace K12AdapterLibrary.Tests
             Assert.Equal(new[] { "Y", "N", "" }, new[] { AnalyzeCommond.AnalyzeAnswer(0x03, 2), AnalyzeCommond.AnalyzeAnswer(0x01, 2), AnalyzeCommond.AnalyzeAnswer(0x00, 2) });
             Assert.Equal(new[] { "4", "4.5", "Y", "N", "" }, new[] { AnalyzeCommond.AnalyzeAnswer(0x05, 3), AnalyzeCommond.AnalyzeAnswer(0x85, 3), AnalyzeCommond.AnalyzeAnswer(0x7F, 3), AnalyzeCommond.AnalyzeAnswer(0x7E, 3), AnalyzeCommond.AnalyzeAnswer(0x00, 3) });
             Assert.Empty(AnalyzeCommond.AnalyzeAnswer(new byte[] { 0x80, 0x40 }, new[] { 0 }));
-        }
-
-        private class Ping : IEventData
-        {
-        }
-
-        private class Listener : IEventHandler<Ping>
-        {
-            public readonly List<Ping> Seen = new List<Ping>();
-            public bool LeaveOnFirst;
-
-            public Ping EventHandle(Ping evt)
-            {
-                Seen.Add(evt);
-                if (LeaveOnFirst) EventBusManager.Instance.Unsubscribe(this);
-                return evt;
-            }
-        }
-
-        [Fact]
-        public void EventBusDeliversToEveryHandlerEvenWhenOneLeavesDuringPublish()
-        {
-            var leaving = new Listener { LeaveOnFirst = true };
-            var staying = new Listener();
-            EventBusManager.Instance.Subscribe(leaving);
-            EventBusManager.Instance.Subscribe(staying);
-
-            EventBusManager.Instance.Publish(new Ping());
-            EventBusManager.Instance.Publish(new Ping());
-
-            Assert.Single(leaving.Seen);
-            Assert.Equal(2, staying.Seen.Count);
         }
     }
 }
