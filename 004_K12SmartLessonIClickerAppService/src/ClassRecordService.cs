@@ -75,10 +75,12 @@ namespace K12SmartLessonIClicker.AppService
 
         /// <summary>
         /// Local records and cloud records of the class, newest first. A cloud record that is the
-        /// upload of a local one (same hash) is listed once, as the local record.
+        /// upload of a local one (same hash) is listed once, as the local record, and not at all
+        /// once that record is deleted.
         /// </summary>
         public List<RecordDto> GetAllClassRecord(int classRecordId, int pageIndex, int pageSize)
         {
+            var hashes = _recordRepository.Get(p => p.FKClassRoomId == classRecordId).Select(p => p.Hash).ToList();
             var locals = _recordRepository.Get(p => p.FKClassRoomId == classRecordId && p.IsValid == 1).ToList();
             var records = locals.Select(p => new RecordDto
             {
@@ -95,7 +97,7 @@ namespace K12SmartLessonIClicker.AppService
             }).ToList();
             foreach (var item in _cloudRecordRepository.Get(p => p.FKClassRoomId == classRecordId && p.IsValid == 1))
             {
-                if (locals.Any(p => p.Hash == item.Hash))
+                if (hashes.Contains(item.Hash))
                 {
                     continue;
                 }
@@ -172,8 +174,9 @@ namespace K12SmartLessonIClicker.AppService
                 };
             }).Concat(students.Where(p => results.All(r => r.StudentId != p.StudentId))
                 .Select(p => new StudentView { StudentId = p.StudentId, Name = p.StudentName, IsCommit = 0, Results = new ResultView[0] })).ToArray();
-            return new QuestionWorkView
+            return new RecordWorkView
             {
+                Record = record,
                 WorkName = record.PackageName,
                 WorkTime = useQuestions.Select(p => p.TakeTime).FirstOrDefault(),
                 Questions = questions,
@@ -225,10 +228,15 @@ namespace K12SmartLessonIClicker.AppService
 
         /// <summary>
         /// The analysis of an answering: rates over the submitting students, scores when the
-        /// exercise is scored (Score > 0), bands by rate (score rate when scored).
+        /// exercise is scored (Score > 0), bands by rate (score rate when scored). A saved record's
+        /// analysis takes the students' numbers from its class in the database and its class time.
         /// </summary>
         public ExerciseAnalyView GetQuestionAnaly(QuestionWorkView view)
         {
+            var record = (view as RecordWorkView)?.Record;
+            var numbers = record == null
+                ? ClassLoginDataCache.StudentListCache.Select(p => new { p.StudentId, p.Number }).ToList()
+                : _studentRepository.Get(p => p.FKClassRoomId == record.FKClassRoomId).Select(p => new { p.StudentId, Number = p.SequenceNo }).ToList();
             var scoreMode = view.Score > 0 ? 1 : 0;
             var commits = view.Students.Where(p => p.IsCommit == 1).ToArray();
             var questions = view.Questions.Select(q => new QuestionView
@@ -243,10 +251,9 @@ namespace K12SmartLessonIClicker.AppService
             {
                 var correct = questions.Count(q => Judge(s, q) == 1);
                 var score = questions.Sum(q => Earned(s, q));
-                var cache = ClassLoginDataCache.StudentListCache.FirstOrDefault(p => p.StudentId == s.StudentId);
                 return new StudentReportView
                 {
-                    Number = cache == null ? "" : cache.Number,
+                    Number = numbers.Where(p => p.StudentId == s.StudentId).Select(p => p.Number).FirstOrDefault() ?? "",
                     Name = s.Name,
                     CorrectCount = correct,
                     CorrectRate = questions.Length == 0 ? 0 : correct * 100.0 / questions.Length,
@@ -258,6 +265,7 @@ namespace K12SmartLessonIClicker.AppService
             var analy = new ExerciseAnalyView
             {
                 WorkName = view.WorkName,
+                WorkTime = record?.CreateTime.ToString("yyyy-MM-dd HH:mm"),
                 QuestionCount = questions.Length,
                 CommitCount = commits.Length,
                 AnswerCount = commits.Length,
@@ -545,6 +553,14 @@ namespace K12SmartLessonIClicker.AppService
         #endregion
 
         #region Private Members
+
+        /// <summary>
+        /// A saved record's answering, with the record it was read from.
+        /// </summary>
+        private class RecordWorkView : QuestionWorkView
+        {
+            public Tb_ClassRecord Record { get; set; }
+        }
 
         private List<ClassRecordDto> ToClassRecordDtos(IEnumerable<Tb_ClassRecord> records)
         {

@@ -158,7 +158,8 @@ namespace K12SmartLessonIClicker.AppService.Tests
             Assert.DoesNotContain(service.GetUnUploadClassRecordList((int)ForeignKeyIdCache.CurrentClassRoomId), p => p.ClassRecordId == recordId);
 
             Assert.Equal(-1, await service.GetCloudRecord(ClassLoginDataCache.ClassId, ClassLoginDataCache.CourseId, 1, 0));
-            var hash = _cloud.Get<IUnitOfWork>().Repository<Tb_ClassRecord>().First(p => p.Id == recordId).Hash;
+            var record = _cloud.Get<IUnitOfWork>().Repository<Tb_ClassRecord>().First(p => p.Id == recordId);
+            var hash = record.Hash;
             var cloudRecord = _cloud.Get<IUnitOfWork>().Repository<Tb_CloudRecord>().First(p => p.Hash == hash);
             Assert.Equal(3, cloudRecord.QuestionCount);
             // listed once, as the local record
@@ -167,13 +168,13 @@ namespace K12SmartLessonIClicker.AppService.Tests
             Assert.True(await service.GetClodRecordDetails(ClassLoginDataCache.ClassId, (int)cloudRecord.CloudId));
             var report = service.GetCloudClassRecordInfo((int)cloudRecord.CloudId);
             Assert.Equal(4.5f, JsonHelper.JsonToEntity<ExerciseAnalyView>(report.RecordJson).AverageScore);
+            Assert.Equal(record.CreateTime.ToString("yyyy-MM-dd HH:mm"), JsonHelper.JsonToEntity<ExerciseAnalyView>(report.RecordJson).WorkTime);
             Assert.Equal(3, JsonHelper.JsonToEntity<List<ExerciseViewCloudDetail>>(report.RecordJsonDetail).Count);
             var detail = await service.GetExerciseStudentDetail((int)cloudRecord.CloudId);
             Assert.Equal(new[] { 1, 3, 2 }, detail.list.Single(p => p.student_name == "李四").questions.Select(p => p.judge));
 
+            // a deleted record leaves the list, its cloud copy with it
             service.DeleteClassRecord(recordId);
-            Assert.Contains(service.GetAllClassRecord((int)ForeignKeyIdCache.CurrentClassRoomId, 1, 100), p => p.Hash == hash && p.Type == 0);
-            service.DeleteCloudRecord(cloudRecord.CloudId);
             Assert.DoesNotContain(service.GetAllClassRecord((int)ForeignKeyIdCache.CurrentClassRoomId, 1, 100), p => p.Hash == hash);
         }
 
@@ -280,7 +281,7 @@ namespace K12SmartLessonIClicker.AppService.Tests
                     {
                         QuestionId = q.QuestionId,
                         Result = answers[p.Name][i],
-                        IsCorrect = answers[p.Name][i] == q.Answer ? 1 : q.Type == 1 && q.Answer.Contains(answers[p.Name][i]) ? 2 : 0
+                        IsCorrect = answers[p.Name][i] == q.Answer ? 1 : q.Type == 1 && answers[p.Name][i] != "" && answers[p.Name][i].All(c => q.Answer.IndexOf(c) >= 0) ? 2 : 0
                     }).ToArray() : new ResultView[0]
                 }).ToArray()
             };

@@ -232,12 +232,12 @@ namespace K12SmartLessonIClicker.Forms.Tests
             ClassLoginDataCache.StudentListCache.Clear();
             ClassLoginDataCache.StudentListCache.AddRange(Enumerable.Range(1, 4).Select(i => new StudentDataCache { StudentId = i, Name = "S" + i }));
             var group = new QuestionGroupDto();
-            group.QuestionList.AddRange(new[] { "B", "AC", "1" }.Select((answer, i) => new QuestionResourceDto { Number = i + 1, Type = i, Answer = answer }));
+            group.QuestionList.AddRange(new[] { "B", "ABD", "1" }.Select((answer, i) => new QuestionResourceDto { Number = i + 1, Type = i, Answer = answer }));
             var package = new LibraryPackageDto();
             package.QuestionGroupList.Add(group);
             QuestionManager.LoadQuestionWork(new ExerciserResourceDto(), package, "001");
 
-            var answers = new[] { new[] { "B", "A,C", "Y" }, new[] { "C", "A", "N" }, new[] { "", "", "" }, new[] { "B", "A,B,C", "N" } };
+            var answers = new[] { new[] { "B", "A,B,D", "Y" }, new[] { "C", "A,D", "N" }, new[] { "", "", "" }, new[] { "B", "A,B,C", "N" } };
             for (var i = 0; i < answers.Length; i++)
             {
                 QuestionManager.SetStudentAnswer(new ReceiveAnswerEventData(null, new ReceiveAnswer { kid = i + 1, answers = answers[i].Select(p => new Answer { answer = p }).ToArray() }));

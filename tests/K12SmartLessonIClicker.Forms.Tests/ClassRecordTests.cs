@@ -84,13 +84,15 @@ namespace K12SmartLessonIClicker.Forms.Tests
         public void ALocalRecordOpensTheScoredAnalysisPageWithItsNumbers()
         {
             var recordId = SaveAnsweredRecord("分析练习");
+            // the first opening after a login: nothing has filled the roster cache yet
+            OnUi(() => { ClassLoginDataCache.StudentListCache.Clear(); return 0; });
             var browser = Browser(OpenAnalysis(OpenRecords(), recordId, 1));
 
             Assert.EndsWith("\\HtmlView\\QuestionAnalyze\\QuestionScoreAnalyze.html", browser.LoadedFile);
-            Assert.Contains("nativeServerFunction()", browser.PageHtml);
             // the page asks for its data when loaded
-            OnUi(() => browser.CallNativeFunction("nativeServerFunction"));
             var report = Report(browser);
+            Assert.Equal(OnUi(() => Records.Repository<Tb_ClassRecord>().First(p => p.Id == recordId).CreateTime.ToString("yyyy-MM-dd HH:mm")), (string)report["WorkTime"]);
+            Assert.Equal(new[] { "01", "02" }, report["Students"].Select(p => (string)p["Number"]));
             Assert.Equal(4.5, (double)report["AverageScore"]);
             Assert.Equal(6, (double)report["TotalScore"]);
             Assert.Equal(66.7, (double)report["TotalCorrectRate"]);
@@ -152,21 +154,31 @@ namespace K12SmartLessonIClicker.Forms.Tests
         }
 
         [Fact]
-        public async Task ADeletedLocalRecordLeavesItsCloudCopyWhichOpensTheCloudAnalysis()
+        public async Task ADeletedUploadedRecordLeavesTheListWithItsCloudCopy()
         {
             var recordId = SaveAnsweredRecord("删除练习");
             var list = OpenRecords();
-            WaitFor(() => Service.GetUnUploadClassRecordList((int)ForeignKeyIdCache.CurrentClassRoomId).Any(p => p.ClassRecordId == recordId) ? null : "uploaded");
-            var hash = OnUi(() => Records.Repository<Tb_ClassRecord>().First(p => p.Id == recordId).Hash);
-            await OnUi(() => Service.GetCloudRecord(ClassLoginDataCache.ClassId, ClassLoginDataCache.CourseId, 1, 0, 100));
-            var cloudId = WaitFor(() => Records.Repository<Tb_CloudRecord>().First(p => p.Hash == hash)).CloudId;
+            var cloud = await UploadedCopy(recordId);
 
             Delete(list, recordId);
             Assert.Equal(0, OnUi(() => Records.Repository<Tb_ClassRecord>().First(p => p.Id == recordId).IsValid));
-            WaitFor(() => Rows(list).Any(p => p.Type == 0 && p.ClassRecordId == cloudId) ? "listed" : null);
+            CloseScreens();
+            list = OpenRecords();
+            Assert.DoesNotContain(WaitFor(() => Rows(list).Any(p => p.ClassRecordId == 4001) ? Rows(list) : null), p => p.Type == 0 && p.ClassRecordId == cloud.CloudId);
+        }
 
-            var browser = Browser(OpenAnalysis(list, cloudId, 0));
-            OnUi(() => browser.CallNativeFunction("nativeServerFunction"));
+        [Fact]
+        public async Task ACloudRecordOpensTheCloudAnalysisAndCanBeDeleted()
+        {
+            var recordId = SaveAnsweredRecord("云端练习");
+            var list = OpenRecords();
+            var cloud = await UploadedCopy(recordId);
+            // answered on another computer: only the cloud copy is here
+            OnUi(() => { Records.Repository<Tb_ClassRecord>().Delete(recordId); Records.Commit(); return 0; });
+            CloseScreens();
+            list = OpenRecords();
+
+            var browser = Browser(OpenAnalysis(list, cloud.CloudId, 0));
             var report = Report(browser);
             Assert.Equal(0, (int)report["Type"]);
             Assert.Equal(4.5, (double)report["AverageScore"]);
@@ -174,8 +186,8 @@ namespace K12SmartLessonIClicker.Forms.Tests
             Assert.Equal(new[] { 1, 2, 0 }, report["StudentViews"][1]["Results"].Select(p => (int)p["IsCorrect"]));
             CloseScreens();
 
-            Delete(OpenRecords(), cloudId);
-            Assert.DoesNotContain(OnUi(() => Service.GetAllClassRecord((int)ForeignKeyIdCache.CurrentClassRoomId, 1, 100)), p => p.Hash == hash);
+            Delete(OpenRecords(), cloud.CloudId);
+            Assert.DoesNotContain(OnUi(() => Service.GetAllClassRecord((int)ForeignKeyIdCache.CurrentClassRoomId, 1, 100)), p => p.Hash == cloud.Hash);
         }
 
         [Fact]
@@ -185,8 +197,9 @@ namespace K12SmartLessonIClicker.Forms.Tests
             WaitFor(() => Rows(list).FirstOrDefault(p => p.ClassRecordId == 4001));
             Ui.Post(() => Click(Rows(list).First(p => p.ClassRecordId == 4001)));
 
-            var dialog = WaitFor(() => Application.OpenForms.OfType<FrmDialogs>().FirstOrDefault());
+            var dialog = WaitFor(() => Application.OpenForms.OfType<FrmDialogs>().FirstOrDefault(p => p.Visible));
             Assert.Equal("暂无数据", OnUi(() => dialog.Controls.Find("dsklbl_Title", true).Single().Text));
+            Assert.Equal("dskbtn_Deal", ShownButtons(dialog));
             OnUi(() => { ((Button)dialog.Controls.Find("dskbtn_Deal", true).Single()).PerformClick(); return 0; });
             Assert.Empty(OnUi(() => Application.OpenForms.OfType<FrmQuestionsAnalyze>().ToList()));
         }
@@ -308,7 +321,7 @@ namespace K12SmartLessonIClicker.Forms.Tests
                         {
                             QuestionId = q.QuestionId,
                             Result = answers[p.Name][i],
-                            IsCorrect = answers[p.Name][i] == q.Answer ? 1 : q.Type == 1 && q.Answer.Contains(answers[p.Name][i]) ? 2 : 0
+                            IsCorrect = answers[p.Name][i] == q.Answer ? 1 : q.Type == 1 && answers[p.Name][i] != "" && answers[p.Name][i].All(c => q.Answer.IndexOf(c) >= 0) ? 2 : 0
                         }).ToArray() : new ResultView[0]
                     }).ToArray()
                 };
@@ -339,14 +352,31 @@ namespace K12SmartLessonIClicker.Forms.Tests
         /// <summary>
         /// 删除 (delete mode), the row's delete button, then 确定 in the confirmation.
         /// </summary>
+        /// <summary>
+        /// Waits for the records screen to upload the record, then reads the cloud's records; its copy.
+        /// </summary>
+        private static async Task<Tb_CloudRecord> UploadedCopy(long recordId)
+        {
+            WaitFor(() => Service.GetUnUploadClassRecordList((int)ForeignKeyIdCache.CurrentClassRoomId).Any(p => p.ClassRecordId == recordId) ? null : "uploaded");
+            var hash = OnUi(() => Records.Repository<Tb_ClassRecord>().First(p => p.Id == recordId).Hash);
+            await OnUi(() => Service.GetCloudRecord(ClassLoginDataCache.ClassId, ClassLoginDataCache.CourseId, 1, 0, 100));
+            return WaitFor(() => Records.Repository<Tb_CloudRecord>().First(p => p.Hash == hash));
+        }
+
         private static void Delete(FrmClassRecord list, long recordId)
         {
             var row = WaitFor(() => Rows(list).FirstOrDefault(p => p.ClassRecordId == recordId));
             OnUi(() => { ((Button)list.Controls.Find("btnDelRecord", true).Single(p => !(p.Parent is CtrlClassRecord))).PerformClick(); return 0; });
             Ui.Post(() => ((Button)row.Controls.Find("btnDelRecord", true).Single()).PerformClick());
-            var dialog = WaitFor(() => Application.OpenForms.OfType<FrmDialogs>().FirstOrDefault());
+            var dialog = WaitFor(() => Application.OpenForms.OfType<FrmDialogs>().FirstOrDefault(p => p.Visible));
+            Assert.Equal("dskbtn_Cancle dskbtn_Confirm", ShownButtons(dialog));
             OnUi(() => { ((Button)dialog.Controls.Find("dskbtn_Confirm", true).Single()).PerformClick(); return 0; });
             WaitFor(() => Rows(list).Any(p => p.ClassRecordId == recordId) ? null : "deleted");
+        }
+
+        private static string ShownButtons(FrmDialogs dialog)
+        {
+            return OnUi(() => string.Join(" ", new[] { "dskbtn_Cancle", "dskbtn_Confirm", "dskbtn_Deal" }.Where(p => dialog.Controls.Find(p, true).Single().Visible)));
         }
 
         private static CtrlFlowLayout Flow(FrmClassRecord list)
@@ -369,8 +399,7 @@ namespace K12SmartLessonIClicker.Forms.Tests
         /// </summary>
         private static JObject Report(DSkinBrowser browser)
         {
-            var script = OnUi(() => browser.Scripts.Last());
-            Assert.StartsWith("showReport('", script);
+            var script = WaitFor(() => browser.Scripts.LastOrDefault(p => p.StartsWith("showReport('")));
             return JObject.Parse((string)JToken.Parse(script.Substring("showReport(".Length, script.Length - "showReport(".Length - 1)));
         }
 

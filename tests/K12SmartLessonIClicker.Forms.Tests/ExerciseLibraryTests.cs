@@ -34,6 +34,7 @@ namespace K12SmartLessonIClicker.Forms.Tests
         private readonly SynchronizationContext _previous = SynchronizationContext.Current;
         private readonly System.Windows.Forms.Timer _dialogs = new System.Windows.Forms.Timer { Interval = 50 };
         private readonly List<string> _seen = new List<string>();
+        private readonly List<string> _shown = new List<string>();
         private DialogResult _answer = DialogResult.Cancel;
 
         public ExerciseLibraryTests()
@@ -42,10 +43,14 @@ namespace K12SmartLessonIClicker.Forms.Tests
             Task.Run(SignedIn.Teacher).Wait();
             _dialogs.Tick += (s, e) =>
             {
-                foreach (var dialog in Application.OpenForms.OfType<FrmDialogs>().Where(p => p.Visible && p.DialogResult == DialogResult.None).ToList())
+                // the top one: a modal dialog below another can't close
+                foreach (var dialog in Application.OpenForms.OfType<FrmDialogs>().Where(p => p.Visible && p.DialogResult == DialogResult.None).Reverse().Take(1).ToList())
                 {
                     _seen.Add(Field<string>(dialog, "_title") + "|" + Field<string>(dialog, "_message"));
-                    dialog.DialogResult = _answer;
+                    var shown = new[] { "dskbtn_Cancle", "dskbtn_Confirm", "dskbtn_Deal" }.Where(p => Find<Button>(dialog, p).Visible).ToList();
+                    _shown.Add(string.Join(" ", shown));
+                    // the one button shown, else the one that gives the answer
+                    Find<Button>(dialog, shown.Count == 1 ? shown[0] : _answer == DialogResult.OK ? "dskbtn_Confirm" : "dskbtn_Cancle").PerformClick();
                 }
             };
             _dialogs.Start();
@@ -100,6 +105,7 @@ namespace K12SmartLessonIClicker.Forms.Tests
             Find<Button>(editor, "dskbtnSave").PerformClick();
             var row = Pump(() => editor.IsDisposed ? Row(page, "第一单元小测") : null);
             Assert.Equal("保存成功|", _seen.Last());
+            Assert.Equal("dskbtn_Deal", _shown.Last());
             var package = Get<IQuestionService>().GetExerciseInCludeQuestion(row._exerciserResourceiInfo.Id);
             Assert.Equal(new[] { "BD", "1" }, package.QuestionGroupList.SelectMany(p => p.QuestionList).Select(p => p.Answer));
             Assert.Equal(new[] { 1, 2 }, package.QuestionGroupList.SelectMany(p => p.QuestionList).Select(p => p.Type));
@@ -146,6 +152,7 @@ namespace K12SmartLessonIClicker.Forms.Tests
             _answer = DialogResult.OK;
             delete.PerformClick();
             Assert.Equal("确定要删除题目组吗?|共享习题删除后将不可恢复", _seen.Single());
+            Assert.Equal("dskbtn_Cancle dskbtn_Confirm", _shown.Single());
             Assert.Null(Row(page, "待删除练习"));
             Assert.Null(Get<IQuestionService>().GetQuestions(id));
             Pump(() => CloudList().All(p => p.id != cloudId));

@@ -40,8 +40,7 @@ namespace K12SmartLessonIClicker.Forms
 
         private void InitFrm()
         {
-            // Values other than YesNo, Ok and IKnow leave the designer visibility unchanged, which
-            // shows all three buttons.
+            // Every MsgType name has the value of YesNo, Ok or IKnow (the others are aliases).
             switch (_msg)
             {
                 case MsgType.YesNo:

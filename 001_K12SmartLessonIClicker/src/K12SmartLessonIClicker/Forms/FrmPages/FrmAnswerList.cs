@@ -123,6 +123,9 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
             {
                 return false;
             }
+            // The worker joins the form through Invoke, which needs the handle; callers fill the
+            // form before showing it.
+            if (!IsHandleCreated) CreateHandle();
             // The grid is built on a worker thread and this method returns true before it
             // finishes. Any failure inside is only logged, and the caller is not told.
             Task.Factory.StartNew(() =>

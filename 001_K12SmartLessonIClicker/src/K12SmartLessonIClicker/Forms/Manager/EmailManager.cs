@@ -82,11 +82,12 @@ namespace K12SmartLessonIClicker.Forms.Manager
         /// <returns></returns>
         private bool SendEmail(string address, string subject, string body, string attachFileName,string username,string password)
         {
+            MailMessage message = null;
             try
             {
                 var fromAddress = new MailAddress(address, "错误日志");
                 var toAddress = new MailAddress(address, "");
-                var message = new MailMessage();
+                message = new MailMessage();
 
                 message.From = fromAddress;              
                 message.To.Add(toAddress);
@@ -128,6 +129,11 @@ namespace K12SmartLessonIClicker.Forms.Manager
             catch (Exception ex)
             {
                 return false;
+            }
+            finally
+            {
+                // The attachment holds the zip open until the message is released.
+                message?.Dispose();
             }
             return true;
         }

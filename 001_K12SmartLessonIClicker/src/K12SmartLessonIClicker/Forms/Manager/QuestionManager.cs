@@ -114,7 +114,7 @@ namespace K12SmartLessonIClicker.Forms.Manager
                         {
                             result.IsCorrect = (int)Judge.Full;//全对
                         }
-                        else if (question.Answer.Contains(answer) && !string.IsNullOrEmpty(answer))
+                        else if (!string.IsNullOrEmpty(answer) && answer.All(p => question.Answer.IndexOf(p) >= 0))
                         {
                             result.IsCorrect = (int)Judge.Half;//半对
                         }
