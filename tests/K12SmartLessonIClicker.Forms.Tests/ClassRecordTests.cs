@@ -128,6 +128,8 @@ namespace K12SmartLessonIClicker.Forms.Tests
         public void TheExcelReportHoldsTheFourSheetsWithTheNumbersOfTheAnalysis()
         {
             var recordId = SaveAnsweredRecord("报告练习");
+            // answered on another day: the report's 时间 is the class time, not the export time
+            OnUi(() => { Records.Repository<Tb_ClassRecord>().First(p => p.Id == recordId).CreateTime = new DateTime(2026, 12, 1, 8, 5, 0); return Records.Commit(); });
             var analysis = OpenAnalysis(OpenRecords(), recordId, 1);
             var file = Path.Combine(Path.GetTempPath(), "i9-report-" + Guid.NewGuid().ToString("N") + ".xlsx");
             // what DownloadReport does once the file is chosen
@@ -143,7 +145,7 @@ namespace K12SmartLessonIClicker.Forms.Tests
                 var book = new XSSFWorkbook(stream);
                 Func<int, int, int, string> cell = (sheet, row, column) => book.GetSheetAt(sheet).GetRow(row).GetCell(column).StringCellValue;
                 Assert.Equal(new[] { "题目统计", "单题分析", "学生统计", "学生小题分" }, Enumerable.Range(0, book.NumberOfSheets).Select(book.GetSheetName));
-                Assert.Equal(new[] { "一班", "3", "1" }, new[] { cell(0, 1, 2), cell(0, 2, 2), cell(0, 2, 6) });
+                Assert.Equal(new[] { "一班", "2026-12-01 08:05", "3", "1" }, new[] { cell(0, 1, 2), cell(0, 1, 6), cell(0, 2, 2), cell(0, 2, 6) });
                 Assert.Equal(new[] { "5.4以上", "1人", "3.6以下", "1人", "4.5" }, new[] { cell(0, 3, 0), cell(0, 3, 2), cell(0, 4, 4), cell(0, 4, 6), cell(0, 5, 4) });
                 Assert.Equal(new[] { "1", "100%", "3", "50%", "2", "75%" }, new[] { cell(0, 9, 0), cell(0, 9, 2), cell(0, 9, 4), cell(0, 9, 6), cell(0, 10, 0), cell(0, 10, 2) });
                 // question 2 (AC): score rate 75%, A(X) 2, B(√) 0, C 1, D 0, 未作答 1

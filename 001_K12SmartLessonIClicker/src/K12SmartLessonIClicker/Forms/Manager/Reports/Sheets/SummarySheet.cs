@@ -19,8 +19,8 @@ namespace K12SmartLessonIClicker.Forms.Manager.Reports.Sheets
         {
             int currentRow = 0;
             SetTitleColumn(currentRow++, model.WorkName + "-摘要",7);
-            // The time shown is when the sheet is built, not when the quiz was taken.
-            Set2Column(currentRow++, new List<string>() { "班级", model.ClassName, "时间", DateTime.Now.ToString("yyyy-MM-dd HH:mm") });
+            // The time shown is when the quiz was taken (WorkTime, the export time when unknown).
+            Set2Column(currentRow++, new List<string>() { "班级", model.ClassName, "时间", model.WorkTime });
             // TotalCount counts only students who submitted, so the class size is TotalCount plus
             // NotCount.
             Set2Column(currentRow++, new List<string>() { "班级总人数", (model.TotalCount + model.NotCount).ToString(), "未提交", model.NotCount.ToString() });
