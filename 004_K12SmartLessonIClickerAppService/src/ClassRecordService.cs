@@ -80,8 +80,8 @@ namespace K12SmartLessonIClicker.AppService
         /// </summary>
         public List<RecordDto> GetAllClassRecord(int classRecordId, int pageIndex, int pageSize)
         {
-            var hashes = _recordRepository.Get(p => p.FKClassRoomId == classRecordId).Select(p => p.Hash).ToList();
-            var locals = _recordRepository.Get(p => p.FKClassRoomId == classRecordId && p.IsValid == 1).ToList();
+            var all = _recordRepository.Get(p => p.FKClassRoomId == classRecordId).ToList();
+            var locals = all.Where(p => p.IsValid == 1).ToList();
             var records = locals.Select(p => new RecordDto
             {
                 RecordId = p.Id,
@@ -97,7 +97,7 @@ namespace K12SmartLessonIClicker.AppService
             }).ToList();
             foreach (var item in _cloudRecordRepository.Get(p => p.FKClassRoomId == classRecordId && p.IsValid == 1))
             {
-                if (hashes.Contains(item.Hash))
+                if (all.Any(p => p.Hash == item.Hash))
                 {
                     continue;
                 }
