@@ -132,7 +132,8 @@ namespace K12SmartLessonIClicker.Forms.Manager
             }
             finally
             {
-                // The attachment holds the zip open until the message is released.
+                // The attachments hold the zip open until they are released; on Mono the message's own Dispose leaves them open.
+                message?.Attachments.Dispose();
                 message?.Dispose();
             }
             return true;
