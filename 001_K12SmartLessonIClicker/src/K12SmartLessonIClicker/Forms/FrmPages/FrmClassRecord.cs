@@ -39,6 +39,8 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
         int _pageSize = 10;
 
         DateTime lastTime;
+
+        int _tabClickVersion = 0;
         #endregion
 
         #region 初始化窗体
@@ -162,6 +164,7 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
 
             // Resets paging and clears rows so the new class starts at page 1 with fresh date
             // headers.
+            int clickVersion = ++_tabClickVersion;
             _pageIndex = 1;
             this.FlowClassRecord.Controls.Clear();
 
@@ -181,7 +184,7 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
                     isRequestCloudData = true;
                     System.Threading.Thread.Sleep(100);
                 }
-                if (isRequestCloudData)
+                if (isRequestCloudData && clickVersion == _tabClickVersion)
                 {
                     LoadClassRecord(int.Parse(item.Name), _pageIndex, _pageSize);
                 }
@@ -371,6 +374,14 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
 
                         CloudExerciseStudentDetailDataModel modle = await _classRecordService.GetExerciseStudentDetail((int)recordcontrol.ClassRecordId);
 
+                        if (modle == null || modle.list.Count == 0)
+                        {
+                            Form dialog = new FrmDialogs("暂无数据", "", MsgType.IsTip);
+                            dialog.TopMost = true;
+                            dialog.ShowDialog();
+                            return;
+                        }
+
                         AnalyView.StudentViews = new StudentView[modle.list.Count];
                         for (int listIndex = 0; listIndex < modle.list.Count; listIndex++)
                         {
@@ -453,6 +464,13 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
                         }
                         AnalyView.RecordId = (int)recordcontrol.ClassRecordId;
                         AnalyView.Type = 0;//云端
+                    }
+                    else
+                    {
+                        Form dialog = new FrmDialogs("暂无数据", "", MsgType.IsTip);
+                        dialog.TopMost = true;
+                        dialog.ShowDialog();
+                        return;
                     }
                 }
                 else
