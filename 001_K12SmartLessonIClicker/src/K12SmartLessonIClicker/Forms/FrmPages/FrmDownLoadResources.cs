@@ -99,6 +99,8 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
 
         private async void GetCloudResources()
         {
+            try
+            {
             bool need = false;
              //获取人教版
             var list = new CloudExercisesDto();
@@ -152,6 +154,10 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
 
             if (need)
                 UpdataResources();
+            }
+            catch (Exception)
+            {
+            }
         }
 
         /// <summary>
