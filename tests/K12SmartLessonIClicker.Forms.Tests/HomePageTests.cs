@@ -174,6 +174,11 @@ namespace K12SmartLessonIClicker.Forms.Tests
                 {
                     var login = ShowLogin();
                     Assert.Equal("teacher01", Get<Control>(login, "dsktbx_Account").Text);
+                    // an account this machine has never stored is refused offline
+                    Login(login, "nobody", "secret");
+                    PumpUntil(() => _dialogs.Contains("登录失败"), "the offline refusal");
+                    Assert.True(login.Visible);
+                    Get<Control>(login, "dsktbx_Account").Text = "teacher01";
                     Call(login, "dskbtn_Login_Click", null, EventArgs.Empty);
                     var home = WaitForHome();
 

@@ -246,7 +246,14 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
                 Form message = new FrmDialogs("当前无网络连接", "现启用离线登录！");
                 message.TopMost = true;
                 message.ShowDialog();
-                int userId = _userList.Where(p => p.Account == account).Select(p => p.Id).First();
+                var offlineUser = _userList.FirstOrDefault(p => p.Account == account);
+                if (offlineUser == null)
+                {
+                    FrmDialogs frmDialog = new FrmDialogs("登录失败", "请确保网络通畅，稍后尝试");
+                    frmDialog.ShowDialog();
+                    return;
+                }
+                int userId = offlineUser.Id;
                 _loginAppService.UserOfflineLogin(userId);
 
                 //启动 白名单类
