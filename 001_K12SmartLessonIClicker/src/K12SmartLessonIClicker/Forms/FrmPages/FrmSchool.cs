@@ -75,13 +75,20 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
             }
             else
             {
-                var data = await _schoolService.GetCloudSchoolData();
-                if (data.Count > 0)
+                try
                 {
-                    // Even online, the list is read back from the service's current schools after
-                    // the fetch, newest SelectTime first, so the first entry supplies the
-                    // teacher's name and photo.
-                    _schoolRequestList = _schoolService.GetCurrentShools().OrderByDescending(p => p.SelectTime).ToList();
+                    var data = await _schoolService.GetCloudSchoolData();
+                    if (data.Count > 0)
+                    {
+                        // Even online, the list is read back from the service's current schools after
+                        // the fetch, newest SelectTime first, so the first entry supplies the
+                        // teacher's name and photo.
+                        _schoolRequestList = _schoolService.GetCurrentShools().OrderByDescending(p => p.SelectTime).ToList();
+                    }
+                }
+                catch (Exception exp)
+                {
+                    K12Logger.Instance().WriteErrorLog(typeof(FrmSchool), exp);
                 }
             }
 
