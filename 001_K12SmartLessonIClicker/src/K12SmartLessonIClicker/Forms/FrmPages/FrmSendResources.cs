@@ -104,6 +104,8 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
         /// </summary>
         private async void GetCloudResources()
         {
+            try
+            {
             bool need = false;
             CloudExercisesDto data= new CloudExercisesDto();
             // lastId reaches -1 when a fetch reports no further page; each pass pages 20 exercises
@@ -152,6 +154,11 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
             if (need) 
             {
                 UpdataResources();
+            }
+            }
+            catch (Exception)
+            {
+
             }
 
 
