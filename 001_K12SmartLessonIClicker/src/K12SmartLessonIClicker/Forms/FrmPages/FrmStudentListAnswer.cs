@@ -65,6 +65,9 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
         // 是否结束答题后跳转到统计分析
         private bool isStopAnswerThenShowAnalyze;
 
+        // 是否正在结束答题
+        private bool isStopping;
+
         private CtrlDistributeQuestionList controlList = new CtrlDistributeQuestionList();
 
         private IQuestionWorkService mQuestionWorkService;
@@ -412,6 +415,8 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
         /// </summary>
         private async Task StopAnswer()
         {
+            if (isStopping) return;
+            isStopping = true;
             try
             {
 
@@ -499,6 +504,7 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
             {
                 // An exception skips Close, so the screen stays open with the error only logged.
                 K12Logger.Instance().WriteErrorLog(GetType(), ex);
+                isStopping = false;
             }
 
         }
