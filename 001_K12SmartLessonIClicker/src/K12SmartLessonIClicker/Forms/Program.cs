@@ -201,6 +201,7 @@ namespace K12SmartLessonIClicker.Forms
                         continue;
 
                     process.Kill();
+                    process.WaitForExit();
                 }
             }
             catch (Exception) { }
