@@ -88,7 +88,8 @@ namespace K12SmartLessonIClicker.Forms.UserControls
         {
             // Allowed range is 1 to 100. At 1 the value drops to 0, the warning shows, and the box
             // keeps 1 because of the early return.
-            int count = int.Parse(dsktxtCount.Text);
+            int count;
+            int.TryParse(dsktxtCount.Text, out count);
             if (count >= 1)
             {
                 count--;
@@ -110,7 +111,8 @@ namespace K12SmartLessonIClicker.Forms.UserControls
         private void dskbtnAdd_Click(object sender, EventArgs e)
         {
             // At 100 the warning shows and nothing changes; 99 becomes 100, the largest value.
-            int count = int.Parse(dsktxtCount.Text);
+            int count;
+            int.TryParse(dsktxtCount.Text, out count);
             if (count < 100)
             {
                 count++;
