@@ -90,7 +90,8 @@ namespace K12SmartLessonIClicker.Forms.UserControls
         {
             // Reading this property has side effects. Empty text is rewritten to DefaultValue and
             // the null message is published. Unparsable text returns 0, which is what TryParse
-            // leaves in result, and publishes the error message.
+            // leaves in result, or is rewritten to the previous value when
+            // RestorePreviousValueWhenError is set, and publishes the error message.
             get
             {
                 var result = DefaultValue;
@@ -102,6 +103,7 @@ namespace K12SmartLessonIClicker.Forms.UserControls
                 }
                 else if (!float.TryParse(dsktxtScore.Text, out result))
                 {
+                    if (RestorePreviousValueWhenError) Value = result = _previousValue;
                     ShowErrorInputDialog();
                 }
 
