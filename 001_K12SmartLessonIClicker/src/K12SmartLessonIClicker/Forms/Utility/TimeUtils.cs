@@ -29,9 +29,9 @@ namespace K12SmartLessonIClicker.Forms.Utility
         /// <returns>C# DateTime时间格式</returns>
         public static DateTime ConvertLongToDateTime(long d)
         {
-            // Here d is read as 100-ns ticks after the epoch.
+            // Here d is read as milliseconds after the epoch and scaled to 100-ns ticks.
             System.DateTime dtStart = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
-            long lTime = d;
+            long lTime = d * 10000;
             TimeSpan toNow = new TimeSpan(lTime);
             return dtStart.Add(toNow);
         }
