@@ -24,8 +24,8 @@ namespace K12AdapterLibrary.AnswerAdapter
 		private BackCommond _backCommond => K12DeviceManager._backCommond;
 
 		/// <summary>
-		/// An unknown cmd, or any exception, returns an empty string. Callers treat an empty string
-		/// as success.
+		/// An unknown cmd returns an empty string; any exception returns its message. Callers treat
+		/// an empty string as success.
 		/// </summary>
 		public string Send(SendQuestion model)
 		{
@@ -50,8 +50,10 @@ namespace K12AdapterLibrary.AnswerAdapter
 					return Send_RCGD();
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				SendError(model.cmd, ex.Message);
+				return ex.Message;
 			}
 			return string.Empty;
 		}
