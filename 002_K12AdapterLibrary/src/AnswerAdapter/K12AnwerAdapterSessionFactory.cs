@@ -67,7 +67,7 @@ namespace K12AdapterLibrary.AnswerAdapter
                 // Builds a new list on each read. Away sessions are left out, so an empty result
                 // can mean no sessions or none online.
                 List<Tuple<int, string>> res = new List<Tuple<int, string>>();
-                foreach(var item in Sessions.Where(p=>!p.IsAway))
+                foreach(var item in Sessions.ToList().Where(p=>!p.IsAway))
                 {
                     res.Add(new Tuple<int, string>(item.kid,item.name));
                 }
@@ -84,7 +84,7 @@ namespace K12AdapterLibrary.AnswerAdapter
             {
                 // Same filter as ConnectStudent. Each read returns a new list.
                 List<int> kids = new List<int>();
-                foreach (var item in Sessions.Where(p => !p.IsAway))
+                foreach (var item in Sessions.ToList().Where(p => !p.IsAway))
                 {
                     kids.Add(item.kid);
                 }
@@ -217,7 +217,7 @@ namespace K12AdapterLibrary.AnswerAdapter
                             var studenInfo = K12AdapterLibrary.DataCache.CacheDataFactory.StudentList.FirstOrDefault(p => Common.CompareBytes(macAddress, p.macAddress));
                             // A pad with no matching student gets no session, so
                             // GetSession(byte[]) returns null for it.
-                            if (studenInfo != null)
+                            if (studenInfo != null && !Sessions.Exists(p => Common.CompareBytes(p.macAddress, macAddress)))
                             {
                                 var model = new K12AnwerAdapterSession(studenInfo);
                                 Sessions.Add(model);
@@ -324,6 +324,7 @@ namespace K12AdapterLibrary.AnswerAdapter
             {
                 return;
             }
+            List<K12AnwerAdapterSession> announce;
             lock(_loginLock)
             {
                 foreach (var preSession in PreSessions)//数据同步
@@ -344,9 +345,10 @@ namespace K12AdapterLibrary.AnswerAdapter
                     }
                 }
                 PreSessions.Clear();
+                announce = Sessions.ToList();
             }       
             //通知老师在线
-            foreach (var session in Sessions)
+            foreach (var session in announce)
             {
                 // Every online session is announced, including ones the teacher was already told
                 // about.
@@ -363,7 +365,7 @@ namespace K12AdapterLibrary.AnswerAdapter
         /// </summary>
         public static void ClearSessionAnswerStatus()
         {
-            foreach (K12AnwerAdapterSession session in Sessions)
+            foreach (K12AnwerAdapterSession session in Sessions.ToList())
             {
                 // New collections are assigned rather than cleared, so anything still holding the
                 // old lists keeps their contents.
