@@ -51,17 +51,21 @@ namespace K12AdapterLibrary.Models
         }
 
         /// <summary>
-        /// Returns null when the kid has no stored answer. This read does not take the lock.
+        /// Returns null when the kid has no stored answer. This read takes the lock.
         /// </summary>
         public static string GetAnswer(string kid)
         {
-            if (BackAnswer.ContainsKey(kid))
+            lock (lockFile)
             {
-                return BackAnswer[kid];
-            }
-            else
-            {
-                return null;
+                string answer;
+                if (BackAnswer.TryGetValue(kid, out answer))
+                {
+                    return answer;
+                }
+                else
+                {
+                    return null;
+                }
             }
         }
     }
