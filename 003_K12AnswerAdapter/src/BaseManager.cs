@@ -274,7 +274,8 @@ namespace K12AnswerAdapter
                 ConfirmReceive(address, cmddata[0]);
 
                 //获取包序号
-                short senser = BitConverter.ToInt16(data.Skip(11 + datalen + 1).Take(2).ToArray(), 0);
+                var senserBytes = data.Skip(11 + datalen + 1).Take(2).ToArray();
+                short senser = senserBytes.Length < 2 ? (short)0 : BitConverter.ToInt16(senserBytes, 0);
 
                 // A packet whose sequence number matches the previous one is dropped as a resend.
                 // Zero never counts as a duplicate, so frames numbered 0 are always delivered.
