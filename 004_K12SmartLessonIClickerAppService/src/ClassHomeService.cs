@@ -454,12 +454,15 @@ namespace K12SmartLessonIClicker.AppService
         {
             try
             {
-                // Every stored student of the current classroom is staged for deletion before the
-                // new list is added. The lookup below runs against the store, where those rows
-                // still exist until Commit.
-                foreach (var deleteItem in _studentNewRepository.Get(p=>p.FKClassRoomId==ForeignKeyIdCache.CurrentClassRoomId))
+                // Every stored student of the current classroom that is missing from the new list
+                // is staged for deletion before the new list is added. The lookup below runs
+                // against the store, where those rows still exist until Commit.
+                foreach (var deleteItem in _studentNewRepository.Get(p=>p.FKClassRoomId==ForeignKeyIdCache.CurrentClassRoomId).ToList())
                 {
-                    _studentNewRepository.Delete(deleteItem.Id);
+                    if (studentList.FirstOrDefault(p => p.StudentId == deleteItem.StudentId) == null)
+                    {
+                        _studentNewRepository.Delete(deleteItem.Id);
+                    }
                 }
 
                 foreach (var item in studentList)
@@ -473,6 +476,10 @@ namespace K12SmartLessonIClicker.AppService
                     {
                         var updateItem = list.First();
 
+                        updateItem.StudentName = item.StudentName;
+                        updateItem.SequenceNo = item.SequenceNo;
+                        updateItem.DeviceSN = item.DeviceSN;
+                        updateItem.StudentUserId = item.StudentUserId;
                         updateItem.UpdateTime = DateTime.Now;
 
                         _studentNewRepository.Update(updateItem);
