@@ -175,6 +175,25 @@ namespace K12SmartLessonIClicker.AppService
         {
             var cloudAddress = Path.Combine(UserDataCache.FileUrl, key);
             WebClient web = new WebClient();
+            web.DownloadFileCompleted += (s, e) =>
+            {
+                web.Dispose();
+                if (e.Error != null)
+                {
+                    _logService.WriteErrorLog(typeof(LessonResourcesService), e.Error);
+                    try
+                    {
+                        if (File.Exists(locationPath))
+                        {
+                            File.Delete(locationPath);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        _logService.WriteErrorLog(typeof(LessonResourcesService), ex);
+                    }
+                }
+            };
             web.DownloadFileAsync(new Uri(cloudAddress),locationPath);
         }
         public List<ExerciserResourceDto> GetExercisesDatasPagingByFKid(int pageIndex,int pageSize)
