@@ -134,23 +134,32 @@ namespace K12SmartLessonIClicker.AppService
 
         /// <summary>
         /// This is async void, so callers cannot await it and any exception raised after the first
-        /// await is not returned to the caller. Commit runs only once, after the loop, so if one
-        /// upload throws, the CloudIds already set earlier in the loop are not saved.
+        /// await is not returned to the caller. Each package is committed as soon as its upload
+        /// returns, and an upload that throws is logged so the remaining packages still run.
         /// </summary>
         public async void PostHistoryUnPostExercise() //离线时后台上传未上传试卷到云服务器
         {
-            // Every package whose CloudId is 0 is uploaded, whether it was saved offline or its
+            // Every valid package whose CloudId is 0 is uploaded, whether it was saved offline or its
             // upload failed. CloudPostNewExercise returns 0 when offline or when the title request
             // fails, so such packages stay pending.
-            var cloudExerciseArray = _workRepository.Get(p=>p.CloudId == 0);
+            var cloudExerciseArray = _workRepository.Get(p=>p.CloudId == 0 && p.IsValid == 1).ToList();
             if (cloudExerciseArray.Count() > 0)
             {
                 foreach (var p in cloudExerciseArray )
                 {
-                    var dto = GetExerciseInCludeQuestion(p.Id);
-                    var cloudId = await CloudPostNewExercise(dto); 
-                    p.CloudId = cloudId;
-                    p.IsValid = 1;
+                    try
+                    {
+                        var dto = GetExerciseInCludeQuestion(p.Id);
+                        var cloudId = await CloudPostNewExercise(dto); 
+                        p.CloudId = cloudId;
+                        p.IsValid = 1;
+                        _unitOfWork.Commit();
+                    }
+                    catch (Exception ex)
+                    {
+                        while (ex.InnerException != null) ex = ex.InnerException;
+                        _logService.WriteErrorLog(typeof(QuestionService), ex);
+                    }
                 }
                 _unitOfWork.Commit();
             }
@@ -170,9 +179,9 @@ namespace K12SmartLessonIClicker.AppService
                 {
                     return 0;
                 }
-                // This call is not awaited because CloudPostAddCentent is async void, so the
-                // returned cloud id does not mean the content upload has finished or worked.
-                CloudPostAddCentent(model, cloudId);
+                // The content upload is awaited, so a failure there reaches the caller instead of
+                // a cloud id being returned.
+                await CloudPostAddCentent(model, cloudId);
             }
             return cloudId;
         }
@@ -182,12 +191,12 @@ namespace K12SmartLessonIClicker.AppService
         /// <param name="model"></param>
         /// <param name="cloudId"></param>
         /// <returns></returns>
-        private async void CloudPostAddCentent(LibraryPackageDto model, int cloudId)
+        private async Task CloudPostAddCentent(LibraryPackageDto model, int cloudId)
         {
             var postJson = CombineDatas(model);
-            // postJson is put into the form body as it is, with no URL encoding, so characters
-            // such as '&' or '=' in titles or answers become part of the form syntax.
-            var requestContent = string.Format("id={0}&data_json={1}&is_score={2}", cloudId, postJson, model.IsScore);
+            // postJson is URL encoded before it is put into the form body, so characters such as
+            // '&' or '=' in titles or answers stay part of the value.
+            var requestContent = string.Format("id={0}&data_json={1}&is_score={2}", cloudId, System.Net.WebUtility.UrlEncode(postJson), model.IsScore);
             var strReturn = await K12WebRequestApi.PostRequest(_httpPlatform, "question/save", requestContent,
                 UserDataCache.SchoolToken, UserDataCache.SchoolCode, 1);
             // The is_open flag is sent in a second request after question/save, so a failure
@@ -315,7 +324,7 @@ namespace K12SmartLessonIClicker.AppService
                 // that range are sent unchanged.
                 courseid = courseid - 20;
             }
-            var requestContent = string.Format("grade_ids={0}&course_id={1}&title={2}", gradeid,courseid ,title);
+            var requestContent = string.Format("grade_ids={0}&course_id={1}&title={2}", gradeid,courseid ,System.Net.WebUtility.UrlEncode(title));
             var strReturn = await K12WebRequestApi.PostRequest(_httpPlatform, "question/add", requestContent,
               UserDataCache.SchoolToken, UserDataCache.SchoolCode, 1);
             var model = JsonHelper.JsonToEntity<CUploadExerciseTitleModel>(strReturn);

@@ -184,25 +184,12 @@ namespace SchoolCloud
         }
 
         /// <summary>
-        /// Form or query pairs. Some callers post JSON unencoded, so a pair starts only at an '&'
-        /// followed by a plain key and '='.
+        /// Form or query pairs.
         /// </summary>
         private static Dictionary<string, string> Parse(string text)
         {
             var pairs = new Dictionary<string, string>();
-            var parts = new List<string>();
-            foreach (var part in text.Split('&'))
-            {
-                if (parts.Count > 0 && !System.Text.RegularExpressions.Regex.IsMatch(part, "^[A-Za-z_]+="))
-                {
-                    parts[parts.Count - 1] += "&" + part;
-                }
-                else
-                {
-                    parts.Add(part);
-                }
-            }
-            foreach (var part in parts.Where(p => p.Contains("=")))
+            foreach (var part in text.Split('&').Where(p => p.Contains("=")))
             {
                 pairs[part.Substring(0, part.IndexOf('='))] = WebUtility.UrlDecode(part.Substring(part.IndexOf('=') + 1));
             }

@@ -220,6 +220,7 @@ namespace K12SmartLessonIClicker.AppService.Tests
             closed.Start();
             var port = ((IPEndPoint)closed.LocalEndpoint).Port;
             closed.Stop();
+            long deleted;
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
             try
             {
@@ -228,12 +229,24 @@ namespace K12SmartLessonIClicker.AppService.Tests
                 var package = _cloud.Get<IUnitOfWork>().Repository<Tb_LibraryPackage>().First(p => p.Id == id);
                 Assert.Equal(1, package.IsOffline);
                 Assert.Equal(0, package.CloudId);
+                deleted = await _cloud.Get<IQuestionService>().AddClassExercise(NewExercise("离线删除"));
+                _cloud.Get<ILessonResourcesService>().DeleteExercisesData(new ExerciserResourceDto { Id = (int)deleted });
+                await _cloud.Get<IQuestionService>().AddClassExercise(NewExercise("数&形=1+1"));
             }
             finally
             {
                 WebRequest.DefaultWebProxy = new WebProxy(_cloud.Proxy);
             }
             Assert.True(GetConnectedStateApiHelper.IsInternetConnected());
+
+            // back online, the pending exercises go up whole and a deleted one stays deleted
+            _cloud.Get<IQuestionService>().PostHistoryUnPostExercise();
+            var uploaded = SignedInCloud.WaitFor(() => CloudList().FirstOrDefault(p => p.title == "数&形=1+1"), p => true);
+            Assert.NotNull(uploaded);
+            Assert.Equal(new[] { "B", "AC", "true" }, CloudAnswers(uploaded.id, p => p.Length == 3));
+            var stored = _cloud.Get<IUnitOfWork>().Repository<Tb_LibraryPackage>().First(p => p.Id == deleted);
+            Assert.Equal(0, stored.IsValid);
+            Assert.Equal(0, stored.CloudId);
         }
 
         /// <summary>
