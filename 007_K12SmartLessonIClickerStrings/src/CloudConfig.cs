@@ -118,7 +118,7 @@ namespace K12SmartLessonIClicker.Strings
         /// <summary>
         /// 练习/作业列表
         /// </summary>
-        public const string ExerciseList = " exercise/list_new";
+        public const string ExerciseList = "exercise/list_new";
         /// <summary>
         /// 练习/作业基础数据
         /// </summary>
