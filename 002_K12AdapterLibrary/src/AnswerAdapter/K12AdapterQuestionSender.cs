@@ -85,13 +85,13 @@ namespace K12AdapterLibrary.AnswerAdapter
 			BulidCmdStatus status;
 			// The question counter runs from 1 to 255 and then wraps back to 1. It never yields 0.
 			int qNumber = GetQNumber(0);
-			byte b = Convert.ToByte(question.type);
-			byte[] array = BulidCommond.Bulid_CMD_EXDL(out status, ConstantManager.Baddress, b, qNumber, type);
-			result = K12DeviceManager.Instance.Send(status, array, true);
+			byte questionType = Convert.ToByte(question.type);
+			byte[] command = BulidCommond.Bulid_CMD_EXDL(out status, ConstantManager.Baddress, questionType, qNumber, type);
+			result = K12DeviceManager.Instance.Send(status, command, true);
 			if (string.IsNullOrEmpty(result))
 			{
 				_backCommond.Clear();
-				_backCommond.Commond = array;
+				_backCommond.Commond = command;
 				_backCommond.IsRepeate = true;
 				_backCommond.Number = question.snum;
 				_backCommond.WorkName = model.name;
@@ -113,14 +113,14 @@ namespace K12AdapterLibrary.AnswerAdapter
 		{
 			ClearQuestionData();
 			string result = string.Empty;
-			int? num = model.questions?.Count();
-			if (!num.HasValue || num == 0)
+			int? count = model.questions?.Count();
+			if (!count.HasValue || count == 0)
 			{
 				return "没有题目";
 			}
-			List<byte> list = CheckQuestionGroup(model.questions);
+			List<byte> entries = CheckQuestionGroup(model.questions);
 			// Each run takes 3 bytes, so a limit of 30 bytes allows at most 10 runs of questions.
-			if (list.Count > 30 || list.Count == 0)
+			if (entries.Count > 30 || entries.Count == 0)
 			{
 				SendError(model.cmd, "下发题目格式不正确");
 				return "下发题目格式不正确";
@@ -133,12 +133,12 @@ namespace K12AdapterLibrary.AnswerAdapter
 			QuestionCache.CurrentQuestion.CourseName = getCourseName(course);
 			QuestionCache.CurrentQuestion.QuestionList.AddRange(model.questions);
 			BulidCmdStatus status;
-			byte[] array = BulidCommond.Bulid_CMD_WKDL_NEW_NEW(out status, ConstantManager.Baddress, course, model.name, num.Value, list.ToArray());
-			result = K12DeviceManager.Instance.Send(status, array, true);
+			byte[] command = BulidCommond.Bulid_CMD_WKDL_NEW_NEW(out status, ConstantManager.Baddress, course, model.name, count.Value, entries.ToArray());
+			result = K12DeviceManager.Instance.Send(status, command, true);
 			if (string.IsNullOrEmpty(result))
 			{
 				_backCommond.Clear();
-				_backCommond.Commond = array;
+				_backCommond.Commond = command;
 				_backCommond.IsRepeate = true;
 				_backCommond.WorkName = model.name;
 				_backCommond.Type = BackCommond.BackCommondType.Question;
@@ -158,13 +158,13 @@ namespace K12AdapterLibrary.AnswerAdapter
 		{
 			ClearQuestionData();
 			string result = string.Empty;
-			int? num = model.questions?.Count();
-			if (!num.HasValue || num == 0)
+			int? count = model.questions?.Count();
+			if (!count.HasValue || count == 0)
 			{
 				return "没有题目";
 			}
-			List<byte> list = CheckQuestionGroup(model.questions);
-			if (list.Count > 30 || list.Count == 0)
+			List<byte> entries = CheckQuestionGroup(model.questions);
+			if (entries.Count > 30 || entries.Count == 0)
 			{
 				SendError(model.cmd, "下发题目格式不正确");
 				return "下发题目格式不正确";
@@ -177,12 +177,12 @@ namespace K12AdapterLibrary.AnswerAdapter
 			QuestionCache.CurrentQuestion.CourseName = getCourseName(course);
 			QuestionCache.CurrentQuestion.QuestionList.AddRange(model.questions);
 			BulidCmdStatus status;
-			byte[] array = BulidCommond.Bulid_CMD_GDDL_NEW_NEW(out status, ConstantManager.Baddress, course, model.name, num.Value, list.ToArray());
-			result = K12DeviceManager.Instance.Send(status, array, true);
+			byte[] command = BulidCommond.Bulid_CMD_GDDL_NEW_NEW(out status, ConstantManager.Baddress, course, model.name, count.Value, entries.ToArray());
+			result = K12DeviceManager.Instance.Send(status, command, true);
 			if (string.IsNullOrEmpty(result))
 			{
 				_backCommond.Clear();
-				_backCommond.Commond = array;
+				_backCommond.Commond = command;
 				_backCommond.IsRepeate = true;
 				_backCommond.WorkName = model.name;
 				_backCommond.Type = BackCommond.BackCommondType.Question;
@@ -208,28 +208,28 @@ namespace K12AdapterLibrary.AnswerAdapter
 			int course = getCourse(model.course);
 			// Uses the last 3 characters of the name, but the cached WorkName replaces them
 			// whenever CurrentQuestion is set.
-			string text = GetAnswerAdapterSequence(model.name);
+			string workName = GetAnswerAdapterSequence(model.name);
 			if (QuestionCache.CurrentQuestion != null)
 			{
-				text = QuestionCache.CurrentQuestion.WorkName;
+				workName = QuestionCache.CurrentQuestion.WorkName;
 			}
 			pCount = 0;
 			BulidCmdStatus status;
-			byte[] array = BulidCommond.Bulid_CMD_CLWK_NEW(out status, ConstantManager.Baddress, course, text);
-			string text2 = K12DeviceManager.Instance.Send(status, array, true);
-			if (string.IsNullOrEmpty(text2))
+			byte[] command = BulidCommond.Bulid_CMD_CLWK_NEW(out status, ConstantManager.Baddress, course, workName);
+			string result = K12DeviceManager.Instance.Send(status, command, true);
+			if (string.IsNullOrEmpty(result))
 			{
 				_backCommond.Clear();
-				_backCommond.Commond = array;
+				_backCommond.Commond = command;
 				_backCommond.IsRepeate = true;
-				_backCommond.WorkName = text;
+				_backCommond.WorkName = workName;
 				_backCommond.Type = BackCommond.BackCommondType.GatherAnswer;
 			}
 			else
 			{
-				SendError(model.cmd, text2);
+				SendError(model.cmd, result);
 			}
-			return text2;
+			return result;
 		}
 
 		private string Send_RCGD(SendQuestion model)
@@ -240,27 +240,27 @@ namespace K12AdapterLibrary.AnswerAdapter
 			}
 			pCount = 0;
 			int course = getCourse(model.course);
-			string text = GetAnswerAdapterSequence(model.name);
+			string workName = GetAnswerAdapterSequence(model.name);
 			if (QuestionCache.CurrentQuestion != null)
 			{
-				text = QuestionCache.CurrentQuestion.WorkName;
+				workName = QuestionCache.CurrentQuestion.WorkName;
 			}
 			BulidCmdStatus status;
-			byte[] array = BulidCommond.Bulid_CMD_RCGD_NEW(out status, ConstantManager.Baddress, course, text);
-			string text2 = K12DeviceManager.Instance.Send(status, array, true);
-			if (string.IsNullOrEmpty(text2))
+			byte[] command = BulidCommond.Bulid_CMD_RCGD_NEW(out status, ConstantManager.Baddress, course, workName);
+			string result = K12DeviceManager.Instance.Send(status, command, true);
+			if (string.IsNullOrEmpty(result))
 			{
 				_backCommond.Clear();
-				_backCommond.Commond = array;
+				_backCommond.Commond = command;
 				_backCommond.IsRepeate = true;
-				_backCommond.WorkName = text;
+				_backCommond.WorkName = workName;
 				_backCommond.Type = BackCommond.BackCommondType.GatherAnswer;
 			}
 			else
 			{
-				SendError(model.cmd, text2);
+				SendError(model.cmd, result);
 			}
-			return text2;
+			return result;
 		}
 
 		/// <summary>
@@ -269,15 +269,15 @@ namespace K12AdapterLibrary.AnswerAdapter
 		private string Send_RCGD()
 		{
 			BulidCmdStatus status;
-			byte[] array = BulidCommond.Bulid_CMD_HOME(out status, ConstantManager.Baddress);
-			string text = K12DeviceManager.Instance.Send(status, array, true);
-			if (string.IsNullOrEmpty(text))
+			byte[] command = BulidCommond.Bulid_CMD_HOME(out status, ConstantManager.Baddress);
+			string result = K12DeviceManager.Instance.Send(status, command, true);
+			if (string.IsNullOrEmpty(result))
 			{
 				_backCommond.Clear();
-				_backCommond.Commond = array;
+				_backCommond.Commond = command;
 				_backCommond.IsRepeate = true;
 			}
-			return text;
+			return result;
 		}
 
 		private void ClearQueueBackData()
@@ -322,15 +322,15 @@ namespace K12AdapterLibrary.AnswerAdapter
 		/// </summary>
 		private List<byte> CheckQuestionGroup(Question[] questions)
 		{
-			List<byte> list = new List<byte>();
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
-			int num4 = 0;
-			var enumerable = questions.GroupBy((Question p) => p.bnum);
-            foreach (var item in enumerable)
+			List<byte> entries = new List<byte>();
+			int runType = 0;
+			int groupNumber = 0;
+			int firstNumber = 0;
+			int lastNumber = 0;
+			var groups = questions.GroupBy((Question p) => p.bnum);
+            foreach (var group in groups)
 			{
-				List<Question> questionGroup = item.ToList();
+				List<Question> questionGroup = group.ToList();
 				for (int i = 0; i < questionGroup.Count(); i++)
 				{
 					Question question = questionGroup[i];
@@ -340,46 +340,46 @@ namespace K12AdapterLibrary.AnswerAdapter
 					{
 						question.type = 3;
 					}
-					num2 = question.bnum;
+					groupNumber = question.bnum;
 					if (i == 0)
 					{
-						num3 = question.snum;
-						num4 = question.snum;
-						num = question.type;
+						firstNumber = question.snum;
+						lastNumber = question.snum;
+						runType = question.type;
 					}
-					else if (question.type == num && question.snum == num4 + 1)
+					else if (question.type == runType && question.snum == lastNumber + 1)
 					{
-						num4++;
+						lastNumber++;
 					}
 					// A break in type or numbering closes the current run and starts a new one at
 					// this question.
-					if (question.type != num || question.snum != num4)
+					if (question.type != runType || question.snum != lastNumber)
 					{
-						byte[] array = new byte[3];
-						string value = Convert.ToString(num, 2).PadLeft(2, '0');
-						string value2 = Convert.ToString(num2, 2).PadLeft(6, '0');
-						array[0] = Convert.ToByte(value + value2, 2);
-						array[1] = Convert.ToByte(num3);
-						array[2] = Convert.ToByte(num4);
-						list.AddRange(array);
-						num3 = question.snum;
-						num4 = question.snum;
-						num = question.type;
+						byte[] entry = new byte[3];
+						string typeBits = Convert.ToString(runType, 2).PadLeft(2, '0');
+						string groupBits = Convert.ToString(groupNumber, 2).PadLeft(6, '0');
+						entry[0] = Convert.ToByte(typeBits + groupBits, 2);
+						entry[1] = Convert.ToByte(firstNumber);
+						entry[2] = Convert.ToByte(lastNumber);
+						entries.AddRange(entry);
+						firstNumber = question.snum;
+						lastNumber = question.snum;
+						runType = question.type;
 					}
 					// The last question of each group always closes the final run.
 					if (i == questionGroup.Count() - 1)
 					{
-						byte[] array2 = new byte[3];
-						string value3 = Convert.ToString(question.type, 2).PadLeft(2, '0');
-						string value4 = Convert.ToString(num2, 2).PadLeft(6, '0');
-						array2[0] = Convert.ToByte(value3 + value4, 2);
-						array2[1] = Convert.ToByte(num3);
-						array2[2] = Convert.ToByte(num4);
-						list.AddRange(array2);
+						byte[] entry = new byte[3];
+						string typeBits = Convert.ToString(question.type, 2).PadLeft(2, '0');
+						string groupBits = Convert.ToString(groupNumber, 2).PadLeft(6, '0');
+						entry[0] = Convert.ToByte(typeBits + groupBits, 2);
+						entry[1] = Convert.ToByte(firstNumber);
+						entry[2] = Convert.ToByte(lastNumber);
+						entries.AddRange(entry);
 					}
 				}
 			}
-			return list;
+			return entries;
 		}
 
 		/// <summary>
@@ -389,40 +389,40 @@ namespace K12AdapterLibrary.AnswerAdapter
 		/// </summary>
 		private List<byte> GroupQuestion(Question[] questions)
 		{
-			List<byte> list = new List<byte>();
-			var enumerable = questions.GroupBy((Question p) => p.bnum);
-			foreach (IGrouping<int, Question> item in enumerable)
+			List<byte> entries = new List<byte>();
+			var groups = questions.GroupBy((Question p) => p.bnum);
+			foreach (IGrouping<int, Question> group in groups)
 			{
-				Question question = item.First();
+				Question question = group.First();
 				int bnum = question.bnum;
-				int num = question.type;
-				if (item.Count((Question p) => p.type == 1) > 0)
+				int type = question.type;
+				if (group.Count((Question p) => p.type == 1) > 0)
 				{
-					num = 1;
+					type = 1;
 				}
-				else if (item.Count((Question p) => p.type == 0) > 0)
+				else if (group.Count((Question p) => p.type == 0) > 0)
 				{
-					num = 0;
+					type = 0;
 				}
-				else if (item.Count((Question p) => p.type == 3) > 0)
+				else if (group.Count((Question p) => p.type == 3) > 0)
 				{
-					num = 3;
+					type = 3;
 				}
-				for (int i = 0; i < item.Count(); i++)
+				for (int i = 0; i < group.Count(); i++)
 				{
-					item.ElementAt(i).nType = num;
+					group.ElementAt(i).nType = type;
 				}
-				int num2 = question.snum;
-				int num3 = question.snum + item.Count() - 1;
-				byte[] collection = new byte[3];
-				string value = Convert.ToString(num, 2).PadLeft(2, '0');
-				string value2 = Convert.ToString(bnum, 2).PadLeft(6, '0');
-				collection[0] = Convert.ToByte(value + value2, 2);
-				collection[1] = Convert.ToByte(num2);
-				collection[2] = Convert.ToByte(num3);
-				list.AddRange(collection);
+				int firstNumber = question.snum;
+				int lastNumber = question.snum + group.Count() - 1;
+				byte[] entry = new byte[3];
+				string typeBits = Convert.ToString(type, 2).PadLeft(2, '0');
+				string groupBits = Convert.ToString(bnum, 2).PadLeft(6, '0');
+				entry[0] = Convert.ToByte(typeBits + groupBits, 2);
+				entry[1] = Convert.ToByte(firstNumber);
+				entry[2] = Convert.ToByte(lastNumber);
+				entries.AddRange(entry);
 			}
-			return list;
+			return entries;
 		}
 
 		/// <summary>
