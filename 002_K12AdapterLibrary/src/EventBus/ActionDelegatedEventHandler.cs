@@ -30,13 +30,13 @@ namespace K12AdapterLibrary.EventBus
                 return false;
             }
 
-            var obj2 = obj as ActionDelegatedEventHandler<TEventData>;
-            if (obj2 == null)
+            var other = obj as ActionDelegatedEventHandler<TEventData>;
+            if (other == null)
             {
                 return false;
             }
 
-            return object.Equals(this.action, obj2.action);
+            return object.Equals(this.action, other.action);
         }
 
         public TEventData EventHandle(TEventData message)

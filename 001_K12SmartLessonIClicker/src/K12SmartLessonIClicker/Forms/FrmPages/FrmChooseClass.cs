@@ -70,21 +70,21 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
                 where o.CourseId == ClassLoginDataCache.CourseId
                       && o.GradeId == ClassLoginDataCache.GradeId
                 select o;
-            int num = source.Count();
+            int rowCount = source.Count();
             // At most 5 rows are sized for; with more classes the list scrolls.
-            if (num > 5)
+            if (rowCount > 5)
             {
-                num = 5;
+                rowCount = 5;
             }
-            if (num > 3 && num <= 5)
+            if (rowCount > 3 && rowCount <= 5)
             {
                 // Grows the list to fit 4 or 5 rows of 73 px plus 50 px, and shifts the panel and
                 // button by the same delta. For 5 classes the list becomes 415 px, so the delta is
                 // 75 and the panel goes from 485 to 560.
-                int num2 = 73 *num - FlowClassItems.Height + 50;
-                FlowClassItems.Height = 73 * num + 50;
-                dskpnl_Classes.Height += num2;
-                dskbtnConfirm.Location = new Point(dskbtnConfirm.Location.X, dskbtnConfirm.Location.Y + num2);
+                int heightDelta = 73 *rowCount - FlowClassItems.Height + 50;
+                FlowClassItems.Height = 73 * rowCount + 50;
+                dskpnl_Classes.Height += heightDelta;
+                dskbtnConfirm.Location = new Point(dskbtnConfirm.Location.X, dskbtnConfirm.Location.Y + heightDelta);
                 // Re-centres the grown panel vertically, leaving 160 px out of the free height.
                 dskpnl_Classes.Location = new Point((base.Width - dskpnl_Classes.Width) / 2, (base.Height - dskpnl_Classes.Height - 160) / 2);
             }

@@ -586,9 +586,9 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
                     frm.ShowDialog();
                     return;
                 }
-                foreach (var item1 in specialCharacter)
+                foreach (var character in specialCharacter)
                 {
-                    if (item.Title.Contains(item1))
+                    if (item.Title.Contains(character))
                     {
                         var frm = new FrmDialogs("提示", "大题名存在特殊字符", MsgType.Warn);
                         frm.TopMost = true;
