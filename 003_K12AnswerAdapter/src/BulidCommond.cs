@@ -768,8 +768,7 @@ namespace K12AnswerAdapter
             // Each value is written as binary and padded to 4 digits. A value above 15 yields more
             // than 8 digits, and Convert.ToByte then throws.
             string typeStatus = Convert.ToString(value1, 2).PadLeft(4, '0') + Convert.ToString(value2, 2).PadLeft(4, '0');
-            var bit = Convert.ToByte(typeStatus, 2);
-            return bit;
+            return Convert.ToByte(typeStatus, 2);
         }
     }
 }

@@ -229,8 +229,7 @@ namespace K12SmartLessonIClicker.Forms.UserControls
         /// <returns></returns>
         public int GetQuestionCount()
         {
-            var count = int.Parse(this.dsktxtCount.Text);
-            return count;
+            return int.Parse(this.dsktxtCount.Text);
         }
 
 
