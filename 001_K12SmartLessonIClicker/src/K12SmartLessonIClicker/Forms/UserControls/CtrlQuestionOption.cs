@@ -89,13 +89,13 @@ namespace K12SmartLessonIClicker.Forms.UserControls
             // moves this forward so the add and remove buttons follow the last option.
             int leftPint = 55;
 
-            // Type 2 builds the true/false pair, 0 and 1 build lettered options, and any other
-            // type leaves only the number label.
-            if (dto.Type == 2)
+            // A judgement builds the true/false pair, single and multiple choice build lettered
+            // options, and any other type leaves only the number label.
+            if (dto.Type == (int)QuestionTypeEnum.Judgment)
             {
                 this.LoadJudgeButton(btnSize, ref leftPint);
             }
-            else if (dto.Type == 0 || dto.Type == 1)
+            else if (dto.Type == (int)QuestionTypeEnum.SingleOptions || dto.Type == (int)QuestionTypeEnum.MultipleOptions)
             {
                 LoadSelectButton(btnSize, dto.Type, ref leftPint);
                 // The add and remove buttons appear only while no answer is stored, so the option
