@@ -152,7 +152,6 @@ namespace K12SmartLessonIClicker.AppService
                         var dto = GetExerciseInCludeQuestion(p.Id);
                         var cloudId = await CloudPostNewExercise(dto); 
                         p.CloudId = cloudId;
-                        p.IsValid = 1;
                         _unitOfWork.Commit();
                     }
                     catch (Exception ex)
@@ -161,7 +160,6 @@ namespace K12SmartLessonIClicker.AppService
                         _logService.WriteErrorLog(typeof(QuestionService), ex);
                     }
                 }
-                _unitOfWork.Commit();
             }
 
         }
