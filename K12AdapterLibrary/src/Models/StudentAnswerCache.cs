@@ -58,14 +58,8 @@ namespace K12AdapterLibrary.Models
             lock (lockFile)
             {
                 string answer;
-                if (BackAnswer.TryGetValue(kid, out answer))
-                {
-                    return answer;
-                }
-                else
-                {
-                    return null;
-                }
+                BackAnswer.TryGetValue(kid, out answer);
+                return answer;
             }
         }
     }
