@@ -376,9 +376,7 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
 
                         if (modle == null || modle.list.Count == 0)
                         {
-                            Form dialog = new FrmDialogs("暂无数据", "", MsgType.IsTip);
-                            dialog.TopMost = true;
-                            dialog.ShowDialog();
+                            ShowNoData();
                             return;
                         }
 
@@ -467,9 +465,7 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
                     }
                     else
                     {
-                        Form dialog = new FrmDialogs("暂无数据", "", MsgType.IsTip);
-                        dialog.TopMost = true;
-                        dialog.ShowDialog();
+                        ShowNoData();
                         return;
                     }
                 }
@@ -477,9 +473,7 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
                 {
                     // Returns before publishing, so the analysis page is not opened when the
                     // detail request fails.
-                    Form dialog = new FrmDialogs("暂无数据", "", MsgType.IsTip);
-                    dialog.TopMost = true;
-                    dialog.ShowDialog();
+                    ShowNoData();
                     return;
                 }
             }
@@ -495,6 +489,16 @@ namespace K12SmartLessonIClicker.Forms.FrmPages
         #endregion
 
         #region 事件处理
+        /// <summary>
+        /// Tells the teacher that the cloud has no analysis for the record.
+        /// </summary>
+        private void ShowNoData()
+        {
+            Form dialog = new FrmDialogs("暂无数据", "", MsgType.IsTip);
+            dialog.TopMost = true;
+            dialog.ShowDialog();
+        }
+
         private void CancelTabItemStyle()
         {
             foreach (var item in this.dskTBClass.Items)
