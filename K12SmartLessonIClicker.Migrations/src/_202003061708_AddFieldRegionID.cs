@@ -12,14 +12,14 @@ namespace K12SmartLessonIClicker.Migrations
         public override void Up()
         {
 
-            // Any existing area rows are lost here. The table is recreated empty, and RegionID
-            // changes from an integer to VARCHAR(32) text.
-            if(this.Schema.Table("Tb_Area").Exists())
+            // RegionID changes from an integer to VARCHAR(32) text. Existing area rows are kept
+            // aside and copied back with their Ids, so Tb_User.FKAreaId still finds its area.
+            var hasAreas = this.Schema.Table("Tb_Area").Exists();
+            if(hasAreas)
             {
+                this.Execute.Sql(@"CREATE TABLE Tb_Area_Old AS SELECT * FROM Tb_Area;");
                 this.Execute.Sql(@"DROP TABLE Tb_Area;");
             }
-            // Tb_User.FKAreaId references Tb_Area(Id), so users keep area Ids that point at no row
-            // until areas are added again.
             this.Execute.Sql(@"CREATE TABLE Tb_Area (
                               Id         INTEGER       NOT NULL
                                                        PRIMARY KEY AUTOINCREMENT,
@@ -29,6 +29,11 @@ namespace K12SmartLessonIClicker.Migrations
                               RegionID   VARCHAR(32),
                               CreateTime DATETIME      NOT NULL,
                               UpdateTime DATETIME      NOT NULL);");
+            if(hasAreas)
+            {
+                this.Execute.Sql(@"INSERT INTO Tb_Area (Id,Name,Url,IsDefult,RegionID,CreateTime,UpdateTime) SELECT Id,Name,Url,IsDefult,RegionID,CreateTime,UpdateTime FROM Tb_Area_Old;");
+                this.Execute.Sql(@"DROP TABLE Tb_Area_Old;");
+            }
         }
     }
 }

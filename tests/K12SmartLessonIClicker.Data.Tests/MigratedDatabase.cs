@@ -16,14 +16,20 @@ namespace K12SmartLessonIClicker.Data.Tests
             Folder = Path.Combine(Path.GetTempPath(), "k12-data-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
             AppDomain.CurrentDomain.SetData("DataDirectory", Folder);
-            var connection = ConfigurationManager.ConnectionStrings["SmartLessionDbContext"].ConnectionString;
-            var runner = new ServiceCollection()
+            Runner(ConfigurationManager.ConnectionStrings["SmartLessionDbContext"].ConnectionString).MigrateUp();
+        }
+
+        /// <summary>
+        /// The project's migrations over the database of the given connection string.
+        /// </summary>
+        public static IMigrationRunner Runner(string connection)
+        {
+            return new ServiceCollection()
                 .AddFluentMigratorCore()
                 .ConfigureRunner(rb => rb.AddSQLite().WithGlobalConnectionString(connection)
                     .ScanIn(typeof(Migrations._201812051518_Initialize).Assembly).For.Migrations())
                 .BuildServiceProvider(false)
                 .GetService(typeof(IMigrationRunner)) as IMigrationRunner;
-            runner.MigrateUp();
         }
 
         public string Folder { get; }

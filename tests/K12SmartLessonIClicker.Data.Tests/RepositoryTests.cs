@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Data.Entity;
+using System.Data.SQLite;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using K12SmartLessonIClicker.Data.Platform;
@@ -93,6 +95,26 @@ namespace K12SmartLessonIClicker.Data.Tests
 
             var left = new UnitOfWork(new SmartLessionDbContext()).Repository<Tb_Student>().Find(s => s.FKClassRoomId == 42).Select(s => s.StudentName).ToList();
             Assert.Equal(new[] { "kept" }, left);
+        }
+
+        [Fact]
+        public void UpgradeToTextRegionIdsKeepsTheStoredAreasAndTheirIds()
+        {
+            var connection = "Data Source=" + Path.Combine(Path.GetTempPath(), "k12-upgrade-" + Guid.NewGuid().ToString("N") + ".db") + ";foreign keys=false";
+            var runner = MigratedDatabase.Runner(connection);
+            runner.MigrateUp(202003061032);
+            using (var db = new SQLiteConnection(connection))
+            {
+                db.Open();
+                new SQLiteCommand("INSERT INTO Tb_Area (Id,Name,Url,IsDefult,CreateTime,UpdateTime,RegionID) VALUES (7,'示范区','http://a',1,'2026-01-01','2026-01-01',1)", db).ExecuteNonQuery();
+            }
+            runner.MigrateUp();
+
+            using (var db = new SQLiteConnection(connection))
+            {
+                db.Open();
+                Assert.Equal("示范区 1 1", new SQLiteCommand("SELECT Name || ' ' || IsDefult || ' ' || RegionID FROM Tb_Area WHERE Id = 7", db).ExecuteScalar());
+            }
         }
 
         /// <summary>
