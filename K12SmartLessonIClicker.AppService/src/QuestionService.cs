@@ -141,7 +141,7 @@ namespace K12SmartLessonIClicker.AppService
         {
             // Every valid package whose CloudId is 0 is uploaded, whether it was saved offline or its
             // upload failed. CloudPostNewExercise returns 0 when offline or when the title request
-            // fails, so such packages stay pending.
+            // fails, and throws when the content is refused, so such packages stay pending.
             var cloudExerciseArray = _workRepository.Get(p=>p.CloudId == 0 && p.IsValid == 1).ToList();
             if (cloudExerciseArray.Count() > 0)
             {
@@ -197,10 +197,16 @@ namespace K12SmartLessonIClicker.AppService
             var requestContent = string.Format("id={0}&data_json={1}&is_score={2}", cloudId, System.Net.WebUtility.UrlEncode(postJson), model.IsScore);
             var strReturn = await K12WebRequestApi.PostRequest(_httpPlatform, "question/save", requestContent,
                 UserDataCache.SchoolToken, UserDataCache.SchoolCode, 1);
-            // The is_open flag is sent in a second request after question/save, so a failure
-            // between the two can leave content saved but visibility not set.
+            // A refused or missing reply throws, so the caller keeps the package's CloudId 0 and
+            // PostHistoryUnPostExercise sends it again.
+            if (JsonHelper.JsonToEntity<CUploadExerciseTitleModel>(strReturn)?.status != 200)
+                throw new Exception("question/save: " + strReturn);
+            // The is_open flag is sent in a second request after question/save, and is checked the
+            // same way.
             var strsetReturn = await K12WebRequestApi.PostRequest(_httpPlatform, "question/set", string.Format("id={0}&is_open={1}", cloudId, model.IsOpen),
                 UserDataCache.SchoolToken, UserDataCache.SchoolCode, 1);
+            if (JsonHelper.JsonToEntity<CUploadExerciseTitleModel>(strsetReturn)?.status != 200)
+                throw new Exception("question/set: " + strsetReturn);
         }
         private string CombineDatas(LibraryPackageDto model)
         {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
 using System.Threading.Tasks;
 using AutoMapper;
@@ -118,6 +119,19 @@ namespace K12SmartLessonIClicker.AppService.Tests
             _cloud.Get<ILessonResourcesService>().DeleteExercisesData(new ExerciserResourceDto { Id = (int)id });
             Assert.Null(questions.GetQuestions(id));
             Assert.NotNull(SignedInCloud.WaitFor(() => CloudList(), p => p.All(e => e.id != package.CloudId)));
+        }
+
+        [Fact]
+        public async Task ExerciseWhoseContentTheCloudRefusesStaysPendingAndGoesUpLater()
+        {
+            var refusing = new QuestionService(_cloud.Get<IUnitOfWork>(), _cloud.Get<ILogService>(), new SaveRefusingClient(_cloud.Get<IHttpPlatFormClient>()));
+            var id = await refusing.AddClassExercise(NewExercise("被拒练习"));
+            var stored = _cloud.Get<IUnitOfWork>().Repository<Tb_LibraryPackage>().First(p => p.Id == id);
+            Assert.Equal(0, stored.CloudId);
+
+            _cloud.Get<IQuestionService>().PostHistoryUnPostExercise();
+            Assert.NotNull(SignedInCloud.WaitFor(() => stored, p => p.CloudId > 0));
+            Assert.Equal(new[] { "B", "AC", "true" }, CloudAnswers(stored.CloudId, p => p.Length == 3));
         }
 
         [Fact]
@@ -302,6 +316,38 @@ namespace K12SmartLessonIClicker.AppService.Tests
             view.CorrectRate = (float)System.Math.Round(analy.TotalCorrectRate, 1, System.MidpointRounding.AwayFromZero);
             view.AvgScore = analy.AverageScore;
             return _cloud.Get<IQuestionWorkService>().SaveQuestionWorkData(view, packageId, package.Title);
+        }
+
+        /// <summary>
+        /// The program's client, with a cloud that answers question/save with a refusal.
+        /// </summary>
+        private class SaveRefusingClient : IHttpPlatFormClient
+        {
+            private readonly IHttpPlatFormClient _client;
+            private string _route;
+
+            public SaveRefusingClient(IHttpPlatFormClient client)
+            {
+                _client = client;
+            }
+
+            public void AddRequestHeader(string name, string value)
+            {
+                _route = name == "k12url" ? value : _route;
+                _client.AddRequestHeader(name, value);
+            }
+
+            public Task<HttpResponseMessage> GetAsync(string url)
+            {
+                return _client.GetAsync(url);
+            }
+
+            public Task<HttpResponseMessage> PostAsync(string url, HttpContent content)
+            {
+                return _route == "question/save"
+                    ? Task.FromResult(new HttpResponseMessage { Content = new StringContent("{\"status\":400,\"msg\":\"保存失败\",\"data\":null}") })
+                    : _client.PostAsync(url, content);
+            }
         }
 
         private static CloudExerciseQuestionJson ReadExercise(string path)
